@@ -1,0 +1,848 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Ports;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using Manhattan_Control_Panel.Properties;
+using System.IO;
+using GridCtrl;
+using System.Reflection;
+using System.Drawing;
+using System.ComponentModel;
+
+namespace Manhattan_Control_Panel
+{
+    public partial class frmMain : Form
+    {
+        // ==================== Context Menu Handlers ====================
+
+        private void ctxFacTable_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            // Row-count changes are applied only when the menu closes after the set-row-count item
+            // armed FacTableAddRemoveRows, so closing the menu any other way leaves the table
+            // unchanged.
+            ctxFacTable.Close();
+            if (FacTableAddRemoveRows)
+            {
+                GridCtrl.Grid g = (GridCtrl.Grid)tablePanel.Controls[0];
+                // The combo index is zero-based, so index 4 means 5 data rows. Rows.Count includes
+                // one extra row, which the -1 removes. Example: 8 rows in the grid and index 4
+                // gives 8-1-5 = 2 rows to delete; a negative result means rows to add.
+                int NewRowCount = tscbFacTableRowCount.SelectedIndex + 1;
+                int TotalCount = g.Rows.Count - 1 - NewRowCount;
+                if (TotalCount > 0)
+                {
+                    string s = "You are about to delete " + TotalCount.ToString() + " row" + (TotalCount == 1 ? "" : "s") + " at the end of the table, the data " + (TotalCount == 1 ? "it" : "they") + " contain" + (TotalCount == 1 ? "s" : "") + " will be lost.\r\n" + "Are you sure you want to continue ?";
+                    // No is the default button so a stray Enter keeps the data; declining leaves
+                    // the flag set until the next opening clears it.
+                    if (MessageBox.Show(this, s, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                        return;
+                }
+                while (TotalCount > 0)
+                {
+                    g.Rows.RemoveAt(g.Rows.Count - 1);
+                    TotalCount--;
+                }
+                while (TotalCount < 0)
+                {
+                    g.AddRow();
+                    TotalCount++;
+                }
+                g.AdjustScrollbars();
+                g.Invalidate();
+                FacTableAddRemoveRows = false;
+            }
+        }
+
+        private void FacSetRowCountToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FacTableAddRemoveRows = true;
+        }
+
+        private void ctxFacTable_Opening(object sender, CancelEventArgs e)
+        {
+            GridCtrl.Grid g = (GridCtrl.Grid)tablePanel.Controls[0];
+            // Preselects the current row count, the inverse of the mapping in the Closed handler:
+            // Count-2 is the zero-based index of Count-1 data rows.
+            tscbFacTableRowCount.SelectedIndex = g.Rows.Count - 2;
+            FacTableAddRemoveRows = false;
+            g.CancelEditing();
+            // Row commands need a selected cell and at least one row past the extra one.
+            FacInsertOneRowBeforeToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+            FacInsertOneRowAfterToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+            FacDeleteCurrentRowToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+        }
+
+        private void tscbUserTableRowCount_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ctxUserTable.Close();
+        }
+
+        private void UserInsertOneRowBeforeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The user table and UserCache share 66 slots; Rows.Count - 1 is the number of data
+            // rows, so inserting stops once the two together reach 66.
+            if (gvUserTable.Rows.Count - 1 >= (66 - UserCache.Count))
+            {
+                NoMoreRoomsMsg();
+                return;
+            }
+            int RowIndex = gvUserTable.RowIndex(gvUserTable.SelectedCell);
+            gvUserTable.InserRow(RowIndex);
+            gvUserTable.CancelEditing();
+        }
+
+        private void UserInsertOneRowAfterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (gvUserTable.Rows.Count - 1 >= (66 - UserCache.Count))
+            {
+                NoMoreRoomsMsg();
+                return;
+            }
+            int RowIndex = gvUserTable.RowIndex(gvUserTable.SelectedCell);
+            gvUserTable.InserRow(RowIndex + 1);
+            gvUserTable.CancelEditing();
+        }
+
+        private void UserDeleteCurrentRowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            int RowIndex = gvUserTable.RowIndex(gvUserTable.SelectedCell);
+            // Row 0 is never deleted.
+            if (RowIndex > 0)
+                gvUserTable.DeleteRow(RowIndex);
+            gvUserTable.CancelEditing();
+        }
+
+        private void ctxUserTable_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            ctxUserTable.Close();
+            if (UserTableAddRemoveRows)
+            {
+                int NewRowCount = tscbUserTableRowCount.SelectedIndex + 1;
+                int TotalCount = gvUserTable.Rows.Count - 1 - NewRowCount;
+                if (TotalCount > 0)
+                {
+                    string s = "You are about to delete " + TotalCount.ToString() + " row" + (TotalCount == 1 ? "" : "s") + " at the end of the table, the data " + (TotalCount == 1 ? "it" : "they") + " contain" + (TotalCount == 1 ? "s" : "") + " will be lost.\r\n" + "Are you sure you want to continue ?";
+                    if (MessageBox.Show(this, s, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                        return;
+                }
+                while (TotalCount > 0)
+                {
+                    gvUserTable.Rows.RemoveAt(gvUserTable.Rows.Count - 1);
+                    TotalCount--;
+                }
+                while (TotalCount < 0)
+                {
+                    // Growing stops at the shared 66-slot limit; the rows already added are kept
+                    // and the flag is still cleared.
+                    if (gvUserTable.Rows.Count - 1 >= (66 - UserCache.Count))
+                    {
+                        NoMoreRoomsMsg();
+                        break;
+                    }
+
+                    gvUserTable.AddRow();
+                    TotalCount++;
+                }
+                gvUserTable.AdjustScrollbars();
+                gvUserTable.Invalidate();
+                UserTableAddRemoveRows = false;
+            }
+        }
+
+        private void UserSetRowCountToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            UserTableAddRemoveRows = true;
+        }
+
+        private void ctxUserTable_Opening(object sender, CancelEventArgs e)
+        {
+            tscbUserTableRowCount.SelectedIndex = gvUserTable.Rows.Count - 2;
+            UserTableAddRemoveRows = false;
+            gvUserTable.CancelEditing();
+            UserInsertOneRowBeforeToolStripMenuItem.Enabled = gvUserTable.Rows.Count > 1 && gvUserTable.SelectedCell != null;
+            UserInsertOneRowAfterToolStripMenuItem.Enabled = gvUserTable.Rows.Count > 1 && gvUserTable.SelectedCell != null;
+            UserDeleteCurrentRowToolStripMenuItem.Enabled = gvUserTable.Rows.Count > 1 && gvUserTable.SelectedCell != null;
+        }
+
+        private void tscbPowerTableRowCount_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ctxPowerTable.Close();
+        }
+
+        private void PowerInsertOneRowBeforeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = gvSub12Table;
+            // The power table holds at most 91 rows counting the extra row.
+            if (g.Rows.Count >= 91)
+            {
+                NoMoreRoomsMsg();
+                return;
+            }
+            int RowIndex = g.RowIndex(g.SelectedCell);
+            g.InserRow(RowIndex);
+            g.CancelEditing();
+        }
+
+        private void PowerInsertOneRowAfterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = gvSub12Table;
+            if (g.Rows.Count >= 91)
+            {
+                NoMoreRoomsMsg();
+                return;
+            }
+            int RowIndex = g.RowIndex(g.SelectedCell);
+            g.InserRow(RowIndex + 1);
+            g.CancelEditing();
+        }
+
+        private void PowerDeleteCurrentRowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = gvSub12Table;
+            int RowIndex = g.RowIndex(g.SelectedCell);
+            if (RowIndex > 0)
+                g.DeleteRow(RowIndex);
+            g.CancelEditing();
+        }
+
+        private void ctxPowerTable_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            ctxPowerTable.Close();
+            if (PowerTableAddRemoveRows)
+            {
+                GridCtrl.Grid g = gvSub12Table;
+                int NewRowCount = tscbPowerTableRowCount.SelectedIndex + 1;
+                int TotalCount = g.Rows.Count - 1 - NewRowCount;
+                if (TotalCount > 0)
+                {
+                    string s = "You are about to delete " + TotalCount.ToString() + " row" + (TotalCount == 1 ? "" : "s") + " at the end of the table, the data " + (TotalCount == 1 ? "it" : "they") + " contain" + (TotalCount == 1 ? "s" : "") + " will be lost.\r\n" + "Are you sure you want to continue ?";
+                    if (MessageBox.Show(this, s, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                        return;
+                }
+                while (TotalCount > 0)
+                {
+                    g.Rows.RemoveAt(g.Rows.Count - 1);
+                    TotalCount--;
+                }
+                while (TotalCount < 0)
+                {
+                    g.AddRow();
+                    TotalCount++;
+                }
+                g.AdjustScrollbars();
+                g.Invalidate();
+
+                PowerTableAddRemoveRows = false;
+            }
+        }
+
+        private void PowerSetRowCountToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            PowerTableAddRemoveRows = true;
+        }
+
+        private void ctxPowerTable_Opening(object sender, CancelEventArgs e)
+        {
+            // The strip is disabled while the power table is not editable, so opening is cancelled
+            // outright.
+            if (!ctxPowerTable.Enabled)
+            {
+                e.Cancel = true;
+                return;
+            }
+            GridCtrl.Grid g = gvSub12Table;
+            tscbPowerTableRowCount.SelectedIndex = g.Rows.Count - 2;
+            PowerTableAddRemoveRows = false;
+            g.CancelEditing();
+            PowerInsertOneRowBeforeToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+            PowerInsertOneRowAfterToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+            PowerDeleteCurrentRowToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+        }
+
+        // ==================== Menu Handlers ====================
+
+        private void readToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            RESPONSE r = com.SendAndReceive(Cmd.CMD_READ_STATUS, true);
+            if (r.ack != Ack.ACK_READ_STATUS)
+                return;
+            Message("The device status reading succeeded", MessageType.Ok);
+        }
+
+        private void saveConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog daveFileDialog1 = new SaveFileDialog();
+
+            // Hardware type picks the file format: 162 writes V3 (.dcf3), 161 writes V2 (.dcf2),
+            // anything else V1 (.xml). The load path checks the same mapping.
+            if (model.hardwareType == 162)
+                daveFileDialog1.Filter = "Ixtara configuration file v3(*.dcf3)|*.dcf3";
+            else if (model.hardwareType == 161)
+                daveFileDialog1.Filter = "Ixtara configuration file v2(*.dcf2)|*.dcf2";
+            else
+                daveFileDialog1.Filter = "Ixtara configuration file v1 (*.xml)|*.xml";
+
+            string startPath = Settings.Default.LastConfigFile;
+            // A missing or malformed last path only means the dialog opens at its default folder.
+            try
+            {
+                if (File.Exists(startPath) || Directory.Exists(Path.GetDirectoryName(startPath)))
+                {
+                    daveFileDialog1.InitialDirectory = Path.GetFullPath(startPath);
+                    daveFileDialog1.RestoreDirectory = true;
+                }
+            }
+            catch
+            {
+            }
+            daveFileDialog1.CheckPathExists = true;
+            daveFileDialog1.CheckFileExists = false;
+            daveFileDialog1.OverwritePrompt = true;
+            daveFileDialog1.AddExtension = true;
+            if (daveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            Settings.Default.LastConfigFile = daveFileDialog1.FileName;
+            Settings.Default.Save();
+            try
+            {
+                // Each block is stored as base64 text in its own element; the loader dispatches on
+                // these element names, so renaming one breaks loading of existing files.
+                using (XmlWriter xmlWriter = XmlWriter.Create(daveFileDialog1.FileName))
+                {
+                    xmlWriter.WriteStartDocument();
+                    xmlWriter.WriteStartElement("Ixtara");
+                    xmlWriter.WriteStartElement("HardwareVersion");
+                    if (model.hardwareType == 162)
+                        xmlWriter.WriteString("V3");
+                    else if (model.hardwareType == 161)
+                        xmlWriter.WriteString("V2");
+                    else
+                        xmlWriter.WriteString("V1");
+                    xmlWriter.WriteEndElement();
+                    byte[] systemSettings = SerializeSystemSettings();
+                    xmlWriter.WriteStartElement("SystemSettings");
+                    xmlWriter.WriteString(Convert.ToBase64String(systemSettings, 0, systemSettings.Length));
+                    xmlWriter.WriteEndElement();
+                    byte[] userSettings = SerializeUserSettings();
+                    xmlWriter.WriteStartElement("UserSettings");
+                    xmlWriter.WriteString(Convert.ToBase64String(userSettings, 0, userSettings.Length));
+                    xmlWriter.WriteEndElement();
+                    byte[] facTableSettings = FacTablesSerialize(tvFactoryTables);
+                    xmlWriter.WriteStartElement("FacTablesSettings");
+                    xmlWriter.WriteString(Convert.ToBase64String(facTableSettings, 0, facTableSettings.Length));
+                    xmlWriter.WriteEndElement();
+                    byte[] sub12TableSettings = Sub12TableSerialize();
+                    xmlWriter.WriteStartElement("Sub12TableSettings");
+                    xmlWriter.WriteString(Convert.ToBase64String(sub12TableSettings, 0, sub12TableSettings.Length));
+                    xmlWriter.WriteEndElement();
+                    byte[] table = UserTableSerialize();
+                    xmlWriter.WriteStartElement("UserTable");
+                    xmlWriter.WriteString(Convert.ToBase64String(table, 0, table.Length));
+                    xmlWriter.WriteEndElement();
+
+                    xmlWriter.WriteEndDocument();
+
+                    xmlWriter.Close();
+                }
+                Message("File saved", MessageType.Ok);
+            }
+            catch
+            {
+                MessageBox.Show(this, "An error occurred. File not saved.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void loadConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog daveFileDialog1 = new OpenFileDialog();
+            if (model.hardwareType == 162)
+                daveFileDialog1.Filter = "Ixtara configuration file v3(*.dcf3)|*.dcf3";
+            else if (model.hardwareType == 161)
+                daveFileDialog1.Filter = "Ixtara configuration file v2(*.dcf2)|*.dcf2";
+            else
+                daveFileDialog1.Filter = "Ixtara configuration file v1 (*.xml)|*.xml";
+            daveFileDialog1.Title = "Load configuration file";
+            // Caliber limits come from the device first; the load is abandoned if they cannot be
+            // read, because the user table is checked against them.
+            int minCaliber, maxCaliber;
+            if (!ReadLimits(out minCaliber, out maxCaliber))
+                return;
+            string startPath = Settings.Default.LastConfigFile;
+            try
+            {
+                if (File.Exists(startPath) || Directory.Exists(Path.GetDirectoryName(startPath)))
+                {
+                    daveFileDialog1.InitialDirectory = Path.GetFullPath(startPath);
+                    daveFileDialog1.RestoreDirectory = true;
+                }
+            }
+            catch
+            {
+            }
+            daveFileDialog1.CheckPathExists = true;
+            daveFileDialog1.CheckFileExists = true;
+            daveFileDialog1.AddExtension = true;
+            daveFileDialog1.Multiselect = false;
+            if (daveFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            Settings.Default.LastConfigFile = daveFileDialog1.FileName;
+            Settings.Default.Save();
+            // A file without a HardwareVersion element counts as V1.
+            string fileVersion = "V1";
+            try
+            {
+                using (XmlReader r = XmlReader.Create(daveFileDialog1.FileName))
+                {
+                    while (r.Read())
+                    {
+                        if (r.IsStartElement())
+                        {
+                            // Blocks are applied as they are read, so a failure part way leaves
+                            // earlier blocks already applied even though the error says the file
+                            // was not loaded.
+                            switch (r.Name.ToString())
+                            {
+                                case "Ixtara":
+                                    break;
+                                case "HardwareVersion":
+                                    // Moves onto the text node so Value holds the element content.
+                                    r.Read();
+                                    fileVersion = r.Value.ToString();
+                                    break;
+                                case "SystemSettings":
+                                    r.Read();
+                                    byte[] systemSettings = Convert.FromBase64String(r.Value.ToString());
+                                    DeserializeSystemSettings(systemSettings);
+                                    break;
+                                case "UserSettings":
+                                    r.Read();
+                                    byte[] userSettings = Convert.FromBase64String(r.Value.ToString());
+                                    DeserializeUserSettings(userSettings);
+                                    break;
+                                case "FacTablesSettings":
+                                    r.Read();
+                                    byte[] facTableSettings = Convert.FromBase64String(r.Value.ToString());
+                                    FacTableDeserialize(facTableSettings, tvFactoryTables);
+                                    break;
+                                case "Sub12TableSettings":
+                                    r.Read();
+                                    byte[] sub12TableSettings = Convert.FromBase64String(r.Value.ToString());
+                                    Sub12TableDeserialize(sub12TableSettings);
+                                    break;
+                                case "UserTable":
+                                    r.Read();
+                                    byte[] table = Convert.FromBase64String(r.Value.ToString());
+                                    UserTableDeserialize(table, minCaliber, maxCaliber);
+                                    break;
+                                default:
+                                    r.Read();
+                                    break;
+                            }
+                        }
+                    }
+                    r.Close();
+                }
+                bool wrongVersion;
+                if (model.hardwareType == 162)
+                    wrongVersion = (fileVersion != "V3");
+                else if (model.hardwareType == 161)
+                    wrongVersion = (fileVersion != "V2");
+                else
+                    wrongVersion = (fileVersion != "V1");
+                // A version mismatch only warns; the data has already been loaded.
+                if (wrongVersion)
+                    MessageBox.Show(this, "The file you opened may be wrong. To avoid malfunctions, please check that you have opened the correct file.", "Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                Message("File loaded", MessageType.Ok);
+            }
+
+            catch
+            {
+                MessageBox.Show(this, "An error occurred. File not loaded.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        // -------------------- Depth-first search of button --------------------
+
+        private Control FindButtonAndClick(Control parent, string text, bool excludeTestButton)
+        {
+            if (parent is System.Windows.Forms.Button)
+                if (((System.Windows.Forms.Button)parent).Text == text)
+                    return parent;
+            foreach (Control c in parent.Controls)
+            {
+                Control found = FindButtonAndClick(c, text, excludeTestButton);
+                if (found != null)
+                {
+                    // With excludeTestButton set, finding a factory-test Read or Write button ends
+                    // the search for that page with no click.
+                    if (excludeTestButton)
+                        if ((found.Name == "btnWriteTest") || (found.Name == "btnReadTest"))
+                            return null;
+                    // Control keeps its handlers in the non-public Events list keyed by the static
+                    // EventClick field; GetInvocationList gives each handler so they run in
+                    // subscription order.
+                    EventHandlerList list = found.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(found, new object[] { }) as EventHandlerList;
+                    object obj = typeof(Control).GetField("EventClick", BindingFlags.NonPublic | BindingFlags.Static).GetValue(found);
+                    Delegate[] delegates = list[obj].GetInvocationList();
+                    foreach (Delegate del in delegates)
+                        ((EventHandler)del).Invoke(null, EventArgs.Empty);
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        private void sendCurrentTabToDeviceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FindButtonAndClick(tabControl.SelectedTab, "Write", false);
+        }
+
+        private void receiveCurrentTabFromDeviceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FindButtonAndClick(tabControl.SelectedTab, "Read", false);
+        }
+
+        private void sendAllTabsToDeviceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The log page is skipped; each other page has at most the first matching button
+            // clicked.
+            foreach (TabPage tp in tabControl.TabPages)
+                if (tp.Name != "tpLog")
+                    FindButtonAndClick(tp, "Write", true);
+        }
+
+        private void receiveAllTabsFromDeviceToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (TabPage tp in tabControl.TabPages)
+                if (tp.Name != "tpLog")
+                    FindButtonAndClick(tp, "Read", true);
+        }
+
+        // -------------------- Factory Test NumericUpDown Handlers --------------------
+
+        private void nudAVTVoltageComp_ValueChanged(object sender, EventArgs e)
+        {
+            // Snaps the voltage compensation to -1.0, -0.5, 0, 0.5 or 1.0. Setting Value inside
+            // this handler re-raises it, but each snapped value maps to itself, so it settles
+            // after one pass. Example: 0.3 becomes 0.5 and 0.7 becomes 1.0.
+            if (nudAVTVoltageComp.Value == 0)
+                return;
+            if (nudAVTVoltageComp.Value < -0.5M)
+                nudAVTVoltageComp.Value = -1.0M;
+            else if (nudAVTVoltageComp.Value < 0)
+                nudAVTVoltageComp.Value = -0.5M;
+            else if (nudAVTVoltageComp.Value <= 0.5M)
+                nudAVTVoltageComp.Value = 0.5M;
+            else if (nudAVTVoltageComp.Value > 0.5M)
+                nudAVTVoltageComp.Value = 1.0M;
+        }
+
+        /// <summary>
+        /// Converts a 16-bit unsigned little-endian-per-BitConverter field at data[index] to a
+        /// decimal scaled down by divisor, clamped to the control's range. Example: bytes giving
+        /// 1234 with divisor 10 show 123.4. The catch covers values the control still rejects, such
+        /// as too many decimals for its increment, by falling back to Minimum.
+        /// </summary>
+        private void SetUShort(NumericUpDown nud, byte[] data, int index, int divisor)
+        {
+            decimal d = ((decimal)BitConverter.ToUInt16(data, index)) / divisor;
+            if (d < nud.Minimum)
+                d = nud.Minimum;
+            else if (d > nud.Maximum)
+                d = nud.Maximum;
+            try
+            {
+                nud.Value = d;
+            }
+            catch
+            {
+                nud.Value = nud.Minimum;
+            }
+        }
+
+        /// <summary>
+        /// Signed counterpart of SetUShort: the field is read as a 16-bit two's-complement value,
+        /// so a raw 0xFFF6 with divisor 10 becomes -1.0 before clamping.
+        /// </summary>
+        private void SetShort(NumericUpDown nud, byte[] data, int index, int divisor)
+        {
+            decimal d = ((decimal)BitConverter.ToInt16(data, index)) / divisor;
+            if (d < nud.Minimum)
+                d = nud.Minimum;
+            else if (d > nud.Maximum)
+                d = nud.Maximum;
+            try
+            {
+                nud.Value = d;
+            }
+            catch
+            {
+                nud.Value = nud.Minimum;
+            }
+        }
+
+        /// <summary>
+        /// Builds the test-values payload: one flags byte, then seven unsigned and four signed
+        /// 16-bit fields in BitConverter byte order. The field order and scaling here must match
+        /// the offsets and divisors used in btnReadTest_Click.
+        /// </summary>
+        private void btnWriteTest_Click(object sender, EventArgs e)
+        {
+            List<byte> l = new List<byte>();
+            // Flag bits: 0x80 test enabled, 0x01 MCT disabled, 0x02 AVT disabled (inverted sense),
+            // 0x08/0x10/0x20 compensation value enabled, 0x40 chrono simulation shown.
+            byte enables = cbTestEnable.Checked ? (byte)0x80 : (byte)0x00;
+            if (!cbMCTEnabled.Checked)
+                enables |= 0x01;
+            if (!cbAVTEnabled.Checked)
+                enables |= 0x02;
+            if (nudMctPressComp.Enabled)
+                enables |= 0x08;
+            if (nudAvtPulseComp.Enabled)
+                enables |= 0x10;
+            if (nudAVTVoltageComp.Enabled)
+                enables |= 0x20;
+            if (nudAVTVoltageComp.Enabled)
+                enables |= 0x20;
+            if (nudChronoSimulation.Visible)
+                enables |= 0x40;
+            l.Add(enables);
+            l.AddRange(BitConverter.GetBytes((ushort)nudWorkingPress.Value));
+            l.AddRange(BitConverter.GetBytes((ushort)nudOptimalPress.Value));
+            l.AddRange(BitConverter.GetBytes((ushort)nudMinimumPress.Value));
+            l.AddRange(BitConverter.GetBytes((ushort)nudTestFPS.Value));
+            l.AddRange(BitConverter.GetBytes((ushort)nudTestHammerPulse.Value));
+            // Voltage is sent in tenths, so 12.3 is sent as 123; the read side divides by 10
+            // again.
+            l.AddRange(BitConverter.GetBytes((ushort)(nudTestCapacitorVoltage.Value * 10)));
+            // Slope is sent in hundredths, so 1.25 is sent as 125; the read side divides by 100.
+            l.AddRange(BitConverter.GetBytes((ushort)(nudTestSlope.Value * 100)));
+            l.AddRange(BitConverter.GetBytes((short)nudAvtPulseComp.Value));
+            // Voltage compensation is signed tenths, so -0.5 is sent as -5.
+            l.AddRange(BitConverter.GetBytes((short)(nudAVTVoltageComp.Value * 10)));
+            l.AddRange(BitConverter.GetBytes((short)nudMctPressComp.Value));
+            l.AddRange(BitConverter.GetBytes((short)nudChronoSimulation.Value));
+            RESPONSE r = com.SendAndReceive(Cmd.CMD_SET_TEST_VALUES, l.ToArray(), true);
+            if (r.ack != Ack.ACK_SET_TEST_VALUES)
+                return;
+            Message("Test values write succeeded", MessageType.Ok);
+        }
+
+        /// <summary>
+        /// Decodes the reply written by btnWriteTest_Click: flags at byte 0, then 16-bit fields at
+        /// odd offsets 1 to 19.
+        /// </summary>
+        private void btnReadTest_Click(object sender, EventArgs e)
+        {
+            RESPONSE r = com.SendAndReceive(Cmd.CMD_GET_TEST_VALUES, true);
+            if (r.ack != Ack.ACK_GET_TEST_VALUES)
+                return;
+            Message("Test values read succeeded", MessageType.Ok);
+            // The MCT and AVT bits are set when the feature is disabled, hence the == 0 tests.
+            cbTestEnable.Checked = (r.data[0] & 0x80) != 0;
+            cbMCTEnabled.Checked = (r.data[0] & 0x01) == 0;
+            cbAVTEnabled.Checked = (r.data[0] & 0x02) == 0;
+            EnableDisableNUD(nudMctPressComp, (r.data[0] & 0x08) != 0);
+            EnableDisableNUD(nudAvtPulseComp, (r.data[0] & 0x10) != 0);
+            EnableDisableNUD(nudAVTVoltageComp, (r.data[0] & 0x20) != 0);
+            SetUShort(nudWorkingPress, r.data, 1, 1);
+            SetUShort(nudOptimalPress, r.data, 3, 1);
+            SetUShort(nudMinimumPress, r.data, 5, 1);
+            SetUShort(nudTestFPS, r.data, 7, 1);
+            SetUShort(nudTestHammerPulse, r.data, 9, 1);
+            SetUShort(nudTestCapacitorVoltage, r.data, 11, 10);
+            SetUShort(nudTestSlope, r.data, 13, 100);
+            // Read order here is press, pulse, voltage compensation, which must line up with the
+            // order the write path uses for offsets 15, 17 and 19.
+            SetShort(nudMctPressComp, r.data, 15, 1);
+            // Repeated after setting the value so the snapshot image of a disabled control shows
+            // the newly loaded value rather than the old one.
+            EnableDisableNUD(nudMctPressComp, nudMctPressComp.Enabled);
+            SetShort(nudAvtPulseComp, r.data, 17, 1);
+            EnableDisableNUD(nudAvtPulseComp, nudAvtPulseComp.Enabled);
+            SetShort(nudAVTVoltageComp, r.data, 19, 10);
+            EnableDisableNUD(nudAVTVoltageComp, nudAVTVoltageComp.Enabled);
+        }
+
+        private void treeView_AddNewTable(NodeLabelEditEventArgs e)
+        {
+            GridCtrl.Grid g = CreateFacTable();
+            InitializeFacTable(g);
+            e.Node.Tag = g;
+            g.Tag = e.Node;
+            treeView_SelectedTableChanged(g, e);
+        }
+
+        private void treeView_DeleteTable(object sender, EventArgs e)
+        {
+            if (tablePanel.Controls.Contains((Control)sender))
+            {
+                tablePanel.Controls.Clear();
+                lblFacTable.Text = "";
+                btnWriteSingleFacTable.Enabled = false;
+            }
+        }
+
+        private void treeView_SelectedTableChanged(object sender, EventArgs e)
+        {
+            if (sender == null)
+            {
+                lblFacTable.Text = "";
+                btnWriteSingleFacTable.Enabled = false;
+                return;
+            }
+            GridCtrl.Grid g = (GridCtrl.Grid)sender;
+            if (!tablePanel.Controls.Contains(g))
+            {
+                tablePanel.SuspendLayout();
+                tablePanel.Controls.Clear();
+                tablePanel.Controls.Add(g);
+                tablePanel.ResumeLayout();
+            }
+            TreeNode hitNode = (TreeNode)g.Tag;
+            string velocity = hitNode.Text;
+            // The grid's Tag is its tree node, three levels deep: caliber, then barrel, then
+            // weight; the label text is built from those node names.
+            string barrelLen = hitNode.Parent.Text.Replace("Barrel", "Barrel length:");
+            string calib = hitNode.Parent.Parent.Text.Replace("Calib", "Caliber:");
+            lblFacTable.Text = "Factory table related to " + calib + " - " + barrelLen + " - Pellet weight: " + velocity;
+            btnWriteSingleFacTable.Enabled = true;
+        }
+
+        // -------------------- Testing Tab Image Control Helpers --------------------
+
+        private void EnableDisableNUD(NumericUpDown nud, bool enabled)
+        {
+            PictureBox pb;
+            if (nud == nudMctPressComp) pb = imgMctPressComp;
+            else if (nud == nudAvtPulseComp) pb = imgAvtPulseComp;
+            else if (nud == nudAVTVoltageComp) pb = imgAVTVoltageComp;
+            else return;
+            nud.Visible = true;
+            pb.Visible = false;
+            // The previous snapshot is disposed before being replaced so each toggle does not leak
+            // a GDI bitmap.
+            if (pb.Image != null)
+                pb.Image.Dispose();
+            pb.Image = null;
+            if (enabled)
+            {
+                nud.Enabled = true;
+            }
+            else
+            {
+                nud.Enabled = false;
+                // The picture takes the control's bounds so it sits exactly over it; the bitmap is
+                // drawn while the control is still visible.
+                pb.Bounds = nud.Bounds;
+                Bitmap img = new Bitmap(nud.Bounds.Width, nud.Bounds.Height);
+                nud.DrawToBitmap(img, new Rectangle(0, 0, img.Width, img.Height));
+                pb.Image = img;
+                pb.Visible = true;
+                nud.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// The menu's Tag records which compensation control it was opened on; the item handlers do
+        /// nothing while Tag is null.
+        /// </summary>
+        private void ctxTestCompensation_Opening(object sender, CancelEventArgs e)
+        {
+            if (sender.GetType() != typeof(ContextMenuStrip))
+            {
+                ctxTestCompensation.Tag = null;
+                e.Cancel = true;
+                return;
+            }
+            NumericUpDown nud;
+            Control parentControl = ((ContextMenuStrip)sender).SourceControl;
+            // When a control is disabled the right-click lands on its picture, so the picture is
+            // mapped back to its control here.
+            if (parentControl == imgMctPressComp)
+                nud = nudMctPressComp;
+            else if (parentControl == imgAvtPulseComp)
+                nud = nudAvtPulseComp;
+            else if (parentControl == imgAVTVoltageComp)
+                nud = nudAVTVoltageComp;
+            else
+                nud = (NumericUpDown)parentControl;
+            ((ContextMenuStrip)sender).Tag = nud;
+            disableToolStripMenuItem.Visible = nud.Enabled;
+            enableToolStripMenuItem.Visible = !nud.Enabled;
+            disableAllCompensationValuesToolStripMenuItem.Visible = (nudMctPressComp.Enabled || nudAvtPulseComp.Enabled || nudAVTVoltageComp.Enabled);
+            enableAllCompenationValuesToolStripMenuItem.Visible = !(nudMctPressComp.Enabled && nudAvtPulseComp.Enabled && nudAVTVoltageComp.Enabled);
+        }
+
+        private void resetToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ctxTestCompensation.Tag == null)
+                return;
+            ((NumericUpDown)(ctxTestCompensation.Tag)).Value = 0;
+        }
+
+        private void enableToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ctxTestCompensation.Tag == null)
+                return;
+            EnableDisableNUD((NumericUpDown)ctxTestCompensation.Tag, true);
+        }
+
+        private void disableToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (ctxTestCompensation.Tag == null)
+                return;
+            EnableDisableNUD((NumericUpDown)ctxTestCompensation.Tag, false);
+        }
+
+        private void resetAllToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            nudMctPressComp.Value = 0;
+            nudAvtPulseComp.Value = 0;
+            nudAVTVoltageComp.Value = 0;
+        }
+        private void disableAllCompensationValuesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            EnableDisableNUD(nudMctPressComp, false);
+            EnableDisableNUD(nudAvtPulseComp, false);
+            EnableDisableNUD(nudAVTVoltageComp, false);
+        }
+        private void enableAllCompenationValuesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            EnableDisableNUD(nudMctPressComp, true);
+            EnableDisableNUD(nudAvtPulseComp, true);
+            EnableDisableNUD(nudAVTVoltageComp, true);
+        }
+
+        private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The compensation controls are shown disabled the first time the factory-test tab is
+            // opened only.
+            if (firstTime && (tabControl.SelectedTab == _tpFactoryTest))
+            {
+                disableAllCompensationValuesToolStripMenuItem_Click(null, EventArgs.Empty);
+                firstTime = false;
+            }
+        }
+
+        private void _tpFactoryTest_DoubleClick(object sender, EventArgs e) // easter egg
+        {
+            if (Control.ModifierKeys == Keys.Control)
+            {
+                if (nudChronoSimulation.Visible)
+                {
+                    nudChronoSimulation.Visible = false;
+                    lblChronoSimulation.Visible = false;
+                }
+                else
+                {
+                    nudChronoSimulation.Visible = true;
+                    lblChronoSimulation.Visible = true;
+                }
+            }
+        }
+    }
+}
