@@ -240,7 +240,12 @@ namespace Manhattan_Control_Panel {
         byte[] frame = Encode(cmd, data);
 
         //create buffer for receiving data
-        sPort.ReadExisting();
+        // Mono's ReadExisting throws TimeoutException when nothing is waiting.
+        try {
+            sPort.ReadExisting();
+        }
+        catch (TimeoutException) {
+        }
         mreReceive.Reset();
         lastCmd = cmd;
         lock (objlock) {

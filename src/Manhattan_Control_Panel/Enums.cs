@@ -69,6 +69,61 @@ namespace Manhattan_Control_Panel
     };
 
     /// <summary>
+    /// Reply codes: each ACK_X is CMD_X with its lowest bit set. NAK, IN_PROGRESS and the
+    /// unsolicited codes come from the board; ACK_EMPTY and ACK_TIMEOUT are local only.
+    /// </summary>
+    public enum Ack
+    {
+        ACK_SYSTEM_SETTING_READ = (int)Cmd.CMD_SYSTEM_SETTING_READ | 1,
+        ACK_SYSTEM_SETTING_WRITE = (int)Cmd.CMD_SYSTEM_SETTING_WRITE | 1,
+        ACK_USER_SETTING_READ = (int)Cmd.CMD_USER_SETTING_READ | 1,
+        ACK_USER_SETTING_WRITE = (int)Cmd.CMD_USER_SETTING_WRITE | 1,
+        ACK_USER_TABLE_READ = (int)Cmd.CMD_USER_TABLE_READ | 1,
+        ACK_USER_TABLE_WRITE = (int)Cmd.CMD_USER_TABLE_WRITE | 1,
+        ACK_FAC_TABLE_READ = (int)Cmd.CMD_FAC_TABLE_READ | 1,
+        ACK_FAC_TABLE_WRITE = (int)Cmd.CMD_FAC_TABLE_WRITE | 1,
+        ACK_SUB12_TABLE_READ = (int)Cmd.CMD_SUB12_TABLE_READ | 1,
+        ACK_SUB12_TABLE_WRITE = (int)Cmd.CMD_SUB12_TABLE_WRITE | 1,
+        ACK_LEARNED_TABLE_READ = (int)Cmd.CMD_LEARNED_TABLE_READ | 1,
+        ACK_LEARNED_TABLE_WRITE = (int)Cmd.CMD_LEARNED_TABLE_WRITE | 1,
+        ACK_SET_TEST_VALUES = (int)Cmd.CMD_SET_TEST_VALUES | 1,
+        ACK_GET_TEST_VALUES = (int)Cmd.CMD_GET_TEST_VALUES | 1,
+        ACK_READ_STATUS = (int)Cmd.CMD_READ_STATUS | 1,
+        ACK_POLL_CHRONO_COMP = (int)Cmd.CMD_POLL_CHRONO_COMP | 1,
+        ACK_READ_CHRONO_MEM = (int)Cmd.CMD_READ_CHRONO_MEM | 1,
+        ACK_WRITE_CHRONO_MEM = (int)Cmd.CMD_WRITE_CHRONO_MEM | 1,
+        ACK_FW_MODEL_CONTROL_READ = (int)Cmd.CMD_FW_MODEL_CONTROL_READ | 1,
+        ACK_FW_MODEL_CONTROL_WRITE = (int)Cmd.CMD_FW_MODEL_CONTROL_WRITE | 1,
+        ACK_READ_MOD = (int)Cmd.CMD_READ_MOD | 1,
+        ACK_HW_MODEL_CONTROL_READ = (int)Cmd.CMD_HW_MODEL_CONTROL_READ | 1,
+        ACK_HW_MODEL_CONTROL_WRITE = (int)Cmd.CMD_HW_MODEL_CONTROL_WRITE | 1,
+        ACK_QSPI_PID_READ = (int)Cmd.CMD_QSPI_PID_READ | 1,
+        ACK_QSPI_SECTOR_ERASE = (int)Cmd.CMD_QSPI_SECTOR_ERASE | 1,
+        ACK_QSPI_PAGE_READ = (int)Cmd.CMD_QSPI_PAGE_READ | 1,
+        ACK_QSPI_PAGE_WRITE = (int)Cmd.CMD_QSPI_PAGE_WRITE | 1,
+        ACK_EEPROM_PAGE_READ = (int)Cmd.CMD_EEPROM_PAGE_READ | 1,
+        ACK_EEPROM_PAGE_WRITE = (int)Cmd.CMD_EEPROM_PAGE_WRITE | 1,
+        ACK_ERASE_FLASH = (int)Cmd.CMD_ERASE_FLASH | 1,
+        ACK_READ_FLASH = (int)Cmd.CMD_READ_FLASH | 1,
+        ACK_WRITE_FLASH = (int)Cmd.CMD_WRITE_FLASH | 1,
+        ACK_LOCK_FLASH = (int)Cmd.CMD_LOCK_FLASH | 1,
+        ACK_UNLOCK_FLASH = (int)Cmd.CMD_UNLOCK_FLASH | 1,
+        ACK_VERSION = (int)Cmd.CMD_VERSION | 1,
+        ACK_ENTER_BOOTLOADER = (int)Cmd.CMD_ENTER_BOOTLOADER | 1,
+        ACK_EXIT_BOOTLOADER = (int)Cmd.CMD_EXIT_BOOTLOADER | 1,
+        ACK_CALIBRATE = (int)Cmd.CMD_CALIBRATE | 1,
+        ACK_UNLOCK_DISPLAY = (int)Cmd.CMD_UNLOCK_DISPLAY | 1,
+
+        NAK = 0xE1,
+        ACK_IN_PROGRESS = 0xE3,
+        ACK_UNSOLICITED_LOG = 0xE5,
+        ACK_UNSOLICITED_EVT = 0xE7,
+
+        ACK_EMPTY = 0x100,
+        ACK_TIMEOUT = 0x101,
+    };
+
+    /// <summary>
     /// Structure definition for flashing, external flash operation, and so on. 
     /// </summary>
     public struct FLASH_PAGE

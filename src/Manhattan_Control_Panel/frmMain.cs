@@ -11,11 +11,153 @@ using GridCtrl;
 using System.Reflection;
 using System.Drawing;
 using System.ComponentModel;
+using System.Runtime.InteropServices;
 
 namespace Manhattan_Control_Panel
 {
     public partial class frmMain : Form
     {
+        private CommPort com = CommPort.Instance;
+        private MODEL model;
+        private List<UserCacheEntry> UserCache = new List<UserCacheEntry>();
+        private bool FacTableAddRemoveRows;
+        private bool UserTableAddRemoveRows;
+        private bool PowerTableAddRemoveRows;
+        private bool firstTime = true;
+
+        public frmMain()
+        {
+            InitializeComponent();
+            menuStrip.Renderer = new CustomToolStripRenderer();
+            cbBacklightTimeout.Items.AddRange(Limits.BACKLIGHT_TIMEOUT_OPTIONS);
+            cbBacklightTimeout.SelectedIndex = Limits.BACKLIGHT_TIMEOUT_OPTIONS_DEFAULT_INDEX;
+            foreach (ushort t in Limits.PowerOffTimeout)
+                cbPowerOffTimeout.Items.Add(t < 60 ? t + " s" : t / 60.0 + " min");
+            cbPowerOffTimeout.SelectedIndex = 0;
+            cbCaliber.Items.AddRange(Limits.CALIBER_STRINGS);
+            cbCaliber.SelectedIndex = 0;
+            cbBarrel.Items.AddRange(Limits.BARREL_STRINGS.Take(Limits.NUMBER_OF_BARREL_LENGTHS).ToArray());
+            cbBarrel.SelectedIndex = 0;
+            for (int i = 1; i <= Limits.FAC_TABLE_MAX_ROWS; i++)
+                tscbFacTableRowCount.Items.Add(i.ToString());
+            for (int i = 1; i < Limits.SUB12_TABLE_MAX_ROWS; i++)
+                tscbPowerTableRowCount.Items.Add(i.ToString());
+            for (int i = 1; i <= Limits.USER_TABLE_MAX_ENTRIES; i++)
+                tscbUserTableRowCount.Items.Add(i.ToString());
+            InitializeFacTable(gvSub12Table);
+            gvSub12Table.ContextMenuStrip = ctxPowerTable;
+            gvUserTable.Columns.Add(new Column(gvUserTable, 80, 4, true) { Text = "Name" });
+            gvUserTable.Columns.Add(new Column(gvUserTable, 80, Limits.MINIMUM_PULSE_LENGTH, Limits.MAXIMUM_PULSE_LENGTH, 1, 0) { Text = "Pulse length (µs)" });
+            gvUserTable.Columns.Add(new Column(gvUserTable, 80, Limits.MINIMUM_CAPACITOR_VOLTAGE, Limits.MAXIMUM_CAPACITOR_VOLTAGE, 0.1, 1) { Text = "Voltage (V)" });
+            gvUserTable.Columns.Add(new Column(gvUserTable, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Target pressure (bar)" });
+            com.StatusChanged += com_StatusChanged;
+            com.UnsolicitedLog += com_UnsolicitedLog;
+        }
+
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrEmpty(Settings.Default.CommPort))
+                OpenPort(Settings.Default.CommPort);
+        }
+
+        // ==================== Port, status LED and log ====================
+
+        private void _tsmiPort_DropDownOpening(object sender, EventArgs e)
+        {
+            _tsmiPort.DropDownItems.Clear();
+            foreach (string port in com.GetAvailablePorts())
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(port);
+                item.Checked = com.IsOpen && port == Settings.Default.CommPort;
+                item.Click += (s, a) => OpenPort(port);
+                _tsmiPort.DropDownItems.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Opens the port, remembers it for the next start and reads the hardware type, which picks
+        /// the configuration file version.
+        /// </summary>
+        private void OpenPort(string port)
+        {
+            com.Open(port);
+            if (!com.IsOpen)
+                return;
+            _tsmiPort.Text = port;
+            Settings.Default.CommPort = port;
+            Settings.Default.Save();
+            RESPONSE r = com.SendAndReceive(Cmd.CMD_HW_MODEL_CONTROL_READ, true);
+            if (r.ack == Ack.ACK_HW_MODEL_CONTROL_READ && r.data.Length >= 2)
+                model.hardwareType = BitConverter.ToUInt16(r.data, 0);
+        }
+
+        private void com_StatusChanged(string status)
+        {
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated)
+                    BeginInvoke(new CommPort.StatusChangedEventHandler(com_StatusChanged), status);
+                return;
+            }
+            _tsmiLed.ToolTipText = status;
+            if (status == "open" || status == "ack")
+                _tsmiLed.Image = Resources.SmallGreenLed;
+            else if (status == "wait")
+                _tsmiLed.Image = Resources.SmallYellowLed;
+            else if (status == "close")
+                _tsmiLed.Image = Resources.SmallGrayLed;
+            else
+                _tsmiLed.Image = Resources.SmallRedLed;
+        }
+
+        private void com_UnsolicitedLog(Ack ack, byte[] data)
+        {
+            if (ack == Ack.ACK_TIMEOUT)
+            {
+                com_StatusChanged("timeout");
+                Message("Timeout: the device did not answer", MessageType.Error);
+            }
+            else if (ack == Ack.NAK)
+                Message("The device refused the command", MessageType.Error);
+            else
+                Message(Encoding.ASCII.GetString(data), MessageType.Wait);
+        }
+
+        private void Message(string text, MessageType type)
+        {
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated)
+                    BeginInvoke(new Action<string, MessageType>(Message), text, type);
+                return;
+            }
+            ListViewItem item = lvLog.Items.Add(DateTime.Now.ToString("HH:mm:ss"), (int)type);
+            item.SubItems.Add(text);
+            item.EnsureVisible();
+        }
+
+        private void NoMoreRoomsMsg()
+        {
+            MessageBox.Show(this, "The table is full, no more rows can be added.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>
+        /// Reads the pulse-length range the device allows for its fitted caliber.
+        /// </summary>
+        private bool ReadLimits(out int minCaliber, out int maxCaliber)
+        {
+            minCaliber = maxCaliber = 0;
+            RESPONSE r = com.SendAndReceive(Cmd.CMD_READ_STATUS, true);
+            if (r.ack != Ack.ACK_READ_STATUS || r.data.Length < 4)
+            {
+                Message("The device limits could not be read", MessageType.Error);
+                return false;
+            }
+            minCaliber = BitConverter.ToUInt16(r.data, 0);
+            maxCaliber = BitConverter.ToUInt16(r.data, 2);
+            return true;
+        }
+
         // ==================== Context Menu Handlers ====================
 
         private void ctxFacTable_Closed(object sender, ToolStripDropDownClosedEventArgs e)
@@ -73,6 +215,41 @@ namespace Manhattan_Control_Panel
             FacInsertOneRowBeforeToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
             FacInsertOneRowAfterToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
             FacDeleteCurrentRowToolStripMenuItem.Enabled = g.Rows.Count > 1 && g.SelectedCell != null;
+        }
+
+        private void FacInsertOneRowBeforeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = (GridCtrl.Grid)tablePanel.Controls[0];
+            if (g.Rows.Count >= Limits.FAC_TABLE_MAX_ROWS)
+            {
+                NoMoreRoomsMsg();
+                return;
+            }
+            int RowIndex = g.RowIndex(g.SelectedCell);
+            g.InserRow(RowIndex);
+            g.CancelEditing();
+        }
+
+        private void FacInsertOneRowAfterToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = (GridCtrl.Grid)tablePanel.Controls[0];
+            if (g.Rows.Count >= Limits.FAC_TABLE_MAX_ROWS)
+            {
+                NoMoreRoomsMsg();
+                return;
+            }
+            int RowIndex = g.RowIndex(g.SelectedCell);
+            g.InserRow(RowIndex + 1);
+            g.CancelEditing();
+        }
+
+        private void FacDeleteCurrentRowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = (GridCtrl.Grid)tablePanel.Controls[0];
+            int RowIndex = g.RowIndex(g.SelectedCell);
+            if (RowIndex > 0)
+                g.DeleteRow(RowIndex);
+            g.CancelEditing();
         }
 
         private void tscbUserTableRowCount_SelectedIndexChanged(object sender, EventArgs e)
@@ -464,6 +641,58 @@ namespace Manhattan_Control_Panel
             }
         }
 
+        private void firmwareUpdateToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Filter = "Firmware file (*.hex)|*.hex";
+            openFileDialog1.Title = "Firmware update";
+            try
+            {
+                if (File.Exists(Settings.Default.LastUpdateFileName))
+                {
+                    openFileDialog1.InitialDirectory = Path.GetDirectoryName(Settings.Default.LastUpdateFileName);
+                    openFileDialog1.FileName = Path.GetFileName(Settings.Default.LastUpdateFileName);
+                }
+            }
+            catch
+            {
+            }
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return;
+            Settings.Default.LastUpdateFileName = openFileDialog1.FileName;
+            Settings.Default.Save();
+            try
+            {
+                HEX.Load(openFileDialog1.FileName);
+            }
+            catch (RankException ex)
+            {
+                if (MessageBox.Show(this, ex.Message, "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                    return;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            using (frmUpdate f = new frmUpdate())
+            {
+                f.HEX_Data = HEX.FLASH;
+                f.ShowDialog(this);
+            }
+        }
+
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (frmAbout f = new frmAbout())
+                f.ShowDialog(this);
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
         // -------------------- Depth-first search of button --------------------
 
         private Control FindButtonAndClick(Control parent, string text, bool excludeTestButton)
@@ -485,7 +714,7 @@ namespace Manhattan_Control_Panel
                     // EventClick field; GetInvocationList gives each handler so they run in
                     // subscription order.
                     EventHandlerList list = found.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(found, new object[] { }) as EventHandlerList;
-                    object obj = typeof(Control).GetField("EventClick", BindingFlags.NonPublic | BindingFlags.Static).GetValue(found);
+                    object obj = (typeof(Control).GetField("EventClick", BindingFlags.NonPublic | BindingFlags.Static) ?? typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static)).GetValue(found);
                     Delegate[] delegates = list[obj].GetInvocationList();
                     foreach (Delegate del in delegates)
                         ((EventHandler)del).Invoke(null, EventArgs.Empty);
@@ -620,10 +849,10 @@ namespace Manhattan_Control_Panel
             l.AddRange(BitConverter.GetBytes((ushort)(nudTestCapacitorVoltage.Value * 10)));
             // Slope is sent in hundredths, so 1.25 is sent as 125; the read side divides by 100.
             l.AddRange(BitConverter.GetBytes((ushort)(nudTestSlope.Value * 100)));
+            l.AddRange(BitConverter.GetBytes((short)nudMctPressComp.Value));
             l.AddRange(BitConverter.GetBytes((short)nudAvtPulseComp.Value));
             // Voltage compensation is signed tenths, so -0.5 is sent as -5.
             l.AddRange(BitConverter.GetBytes((short)(nudAVTVoltageComp.Value * 10)));
-            l.AddRange(BitConverter.GetBytes((short)nudMctPressComp.Value));
             l.AddRange(BitConverter.GetBytes((short)nudChronoSimulation.Value));
             RESPONSE r = com.SendAndReceive(Cmd.CMD_SET_TEST_VALUES, l.ToArray(), true);
             if (r.ack != Ack.ACK_SET_TEST_VALUES)
@@ -843,6 +1072,378 @@ namespace Manhattan_Control_Panel
                     lblChronoSimulation.Visible = true;
                 }
             }
+        }
+    
+
+        // ==================== Tabs: Read / Write ====================
+
+        /// <summary>
+        /// Sends one block and returns the reply payload, or null when the device did not
+        /// acknowledge it. A transfer is logged as "what succeeded" when what is given.
+        /// </summary>
+        private byte[] Transfer(Cmd cmd, byte[] data, string what)
+        {
+            RESPONSE r = com.SendAndReceive(cmd, data, true);
+            if ((int)r.ack != ((int)cmd | 0x01))
+                return null;
+            if (what != null)
+                Message(what + " succeeded", MessageType.Ok);
+            return r.data;
+        }
+
+        private void btnReadSystemSettings_Click(object sender, EventArgs e)
+        {
+            byte[] data = Transfer(Cmd.CMD_SYSTEM_SETTING_READ, new byte[0], "System settings read");
+            if (data != null)
+                DeserializeSystemSettings(data);
+        }
+
+        private void btnWriteSystemSettings_Click(object sender, EventArgs e)
+        {
+            Transfer(Cmd.CMD_SYSTEM_SETTING_WRITE, SerializeSystemSettings(), "System settings write");
+        }
+
+        private void btnReadUserSettings_Click(object sender, EventArgs e)
+        {
+            byte[] data = Transfer(Cmd.CMD_USER_SETTING_READ, new byte[0], "User settings read");
+            if (data != null)
+                DeserializeUserSettings(data);
+        }
+
+        private void btnWriteUserSettings_Click(object sender, EventArgs e)
+        {
+            Transfer(Cmd.CMD_USER_SETTING_WRITE, SerializeUserSettings(), "User settings write");
+        }
+
+        private void btnReadFacTables_Click(object sender, EventArgs e)
+        {
+            byte[] data = Transfer(Cmd.CMD_FAC_TABLE_READ, new byte[0], "Factory tables read");
+            if (data != null)
+                FacTableDeserialize(data, tvFactoryTables);
+        }
+
+        /// <summary>
+        /// An empty blob clears the device's tables first, so tables deleted here go there too.
+        /// </summary>
+        private void btnWriteFacTables_Click(object sender, EventArgs e)
+        {
+            if (Transfer(Cmd.CMD_FAC_TABLE_WRITE, new byte[] { 0 }, null) != null)
+                Transfer(Cmd.CMD_FAC_TABLE_WRITE, FacTablesSerialize(tvFactoryTables), "Factory tables write");
+        }
+
+        private void btnWriteSingleFacTable_Click(object sender, EventArgs e)
+        {
+            GridCtrl.Grid g = (GridCtrl.Grid)tablePanel.Controls[0];
+            Transfer(Cmd.CMD_FAC_TABLE_WRITE, FacTablesSerialize(tvFactoryTables, new TreeNode[] { (TreeNode)g.Tag }), "Factory table write");
+        }
+
+        private void btnReadPowerTable_Click(object sender, EventArgs e)
+        {
+            byte[] data = Transfer(Cmd.CMD_SUB12_TABLE_READ, new byte[0], "Power table read");
+            if (data != null)
+                Sub12TableDeserialize(data);
+        }
+
+        private void btnWritePowerTable_Click(object sender, EventArgs e)
+        {
+            Transfer(Cmd.CMD_SUB12_TABLE_WRITE, Sub12TableSerialize(), "Power table write");
+        }
+
+        private void btnReadUserTable_Click(object sender, EventArgs e)
+        {
+            int minCaliber, maxCaliber;
+            if (!ReadLimits(out minCaliber, out maxCaliber))
+                return;
+            List<byte> table = new List<byte>();
+            for (int page = 0; page < Limits.USER_TABLE_PAGES; page++)
+            {
+                byte[] data = Transfer(Cmd.CMD_USER_TABLE_READ, new byte[] { (byte)page }, null);
+                if (data == null)
+                    return;
+                table.AddRange(data);
+            }
+            UserTableDeserialize(table.ToArray(), minCaliber, maxCaliber);
+            Message("User table read succeeded", MessageType.Ok);
+        }
+
+        private void btnWriteUserTable_Click(object sender, EventArgs e)
+        {
+            for (int i = 1; i < gvUserTable.Rows.Count; i++)
+            {
+                if (!UFS_ALPHABET.IsValidName((string)gvUserTable.Rows[i][0]))
+                {
+                    MessageBox.Show(this, "The name in row " + i + " is not valid: a name has four characters, each a digit, a letter or '-'.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+            }
+            byte[] table = UserTableSerialize();
+            for (int page = 0; page < Limits.USER_TABLE_PAGES; page++)
+            {
+                byte[] data = new byte[] { (byte)page }.Concat(table.Skip(page * Limits.USER_TABLE_PAGE_SIZE).Take(Limits.USER_TABLE_PAGE_SIZE)).ToArray();
+                if (Transfer(Cmd.CMD_USER_TABLE_WRITE, data, null) == null)
+                    return;
+            }
+            Message("User table write succeeded", MessageType.Ok);
+        }
+
+        // ==================== Serialization ====================
+
+        private byte[] SerializeSystemSettings()
+        {
+            List<byte> l = new List<byte>();
+            l.Add((byte)cbBacklightTimeout.SelectedIndex);
+            l.AddRange(BitConverter.GetBytes(Limits.PowerOffTimeout[cbPowerOffTimeout.SelectedIndex]));
+            return l.ToArray();
+        }
+
+        private void DeserializeSystemSettings(byte[] data)
+        {
+            cbBacklightTimeout.SelectedIndex = data[0] < cbBacklightTimeout.Items.Count ? data[0] : Limits.BACKLIGHT_TIMEOUT_OPTIONS_DEFAULT_INDEX;
+            cbPowerOffTimeout.SelectedIndex = Math.Max(0, Array.IndexOf(Limits.PowerOffTimeout, BitConverter.ToUInt16(data, 1)));
+        }
+
+        private byte[] SerializeUserSettings()
+        {
+            List<byte> l = new List<byte>();
+            l.Add((byte)cbCaliber.SelectedIndex);
+            l.Add((byte)cbBarrel.SelectedIndex);
+            l.AddRange(BitConverter.GetBytes((ushort)nudTargetFPS.Value));
+            l.AddRange(BitConverter.GetBytes((ushort)nudPower.Value));
+            l.AddRange(BitConverter.GetBytes((ushort)nudTargetPressure.Value));
+            return l.ToArray();
+        }
+
+        private void DeserializeUserSettings(byte[] data)
+        {
+            cbCaliber.SelectedIndex = Math.Min((int)data[0], cbCaliber.Items.Count - 1);
+            cbBarrel.SelectedIndex = Math.Min((int)data[1], cbBarrel.Items.Count - 1);
+            SetUShort(nudTargetFPS, data, 2, 1);
+            SetUShort(nudPower, data, 4, 1);
+            SetUShort(nudTargetPressure, data, 6, 1);
+        }
+
+        private GridCtrl.Grid CreateFacTable()
+        {
+            GridCtrl.Grid g = new GridCtrl.Grid();
+            g.Dock = DockStyle.Fill;
+            return g;
+        }
+
+        /// <summary>
+        /// The columns of a factory table; the power table has the same ones.
+        /// </summary>
+        private void InitializeFacTable(GridCtrl.Grid g)
+        {
+            g.ContextMenuStrip = ctxFacTable;
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_FPS, Limits.MAXIMUM_FPS, 1, 0) { Text = "Velocity (fps)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Working pressure (bar)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Optimal pressure (bar)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Minimum pressure (bar)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PULSE_LENGTH, Limits.MAXIMUM_PULSE_LENGTH, 1, 0) { Text = "Pulse length (µs)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_CAPACITOR_VOLTAGE, Limits.MAXIMUM_CAPACITOR_VOLTAGE, 0.1, 1) { Text = "Voltage (V)" });
+        }
+
+        /// <summary>
+        /// A grid cell as a 16-bit field, multiplied by scale (10 sends a voltage in tenths).
+        /// </summary>
+        private static ushort CellValue(Row row, int column, int scale)
+        {
+            return (ushort)Math.Round(Convert.ToDouble(row[column]) * scale);
+        }
+
+        private static FacTableRow GridRowToFacTableRow(Row row, int id)
+        {
+            FacTableRow r = new FacTableRow();
+            r.ID = (ushort)id;
+            r.FPS = CellValue(row, 0, 1);
+            r.WorkingPressure = CellValue(row, 1, 1);
+            r.OptimalPressure = CellValue(row, 2, 1);
+            r.MinimumPressure = CellValue(row, 3, 1);
+            r.PulseLength = CellValue(row, 4, 1);
+            r.Voltage = CellValue(row, 5, 10);
+            return r;
+        }
+
+        private static void FacTableRowToGridRow(FacTableRow r, Row row)
+        {
+            row[0] = (double)r.FPS;
+            row[1] = (double)r.WorkingPressure;
+            row[2] = (double)r.OptimalPressure;
+            row[3] = (double)r.MinimumPressure;
+            row[4] = (double)r.PulseLength;
+            row[5] = r.Voltage / 10.0;
+        }
+
+        private static byte[] StructToBytes<T>(T s) where T : struct
+        {
+            byte[] b = new byte[Marshal.SizeOf(typeof(T))];
+            GCHandle h = GCHandle.Alloc(b, GCHandleType.Pinned);
+            try
+            {
+                Marshal.StructureToPtr(s, h.AddrOfPinnedObject(), false);
+            }
+            finally
+            {
+                h.Free();
+            }
+            return b;
+        }
+
+        private static T BytesToStruct<T>(byte[] data, int offset) where T : struct
+        {
+            if (offset + Marshal.SizeOf(typeof(T)) > data.Length)
+                throw new ArgumentException("Truncated data");
+            GCHandle h = GCHandle.Alloc(data, GCHandleType.Pinned);
+            try
+            {
+                return (T)Marshal.PtrToStructure(h.AddrOfPinnedObject() + offset, typeof(T));
+            }
+            finally
+            {
+                h.Free();
+            }
+        }
+
+        private byte[] FacTablesSerialize(FacTableTreeView tree)
+        {
+            return FacTablesSerialize(tree, tree.TableNodes());
+        }
+
+        /// <summary>
+        /// Blob: table count, one FacTableEntry per table, then the rows of every table in the
+        /// same order. Caliber and barrel are indexes, the weight is the node's text.
+        /// </summary>
+        private byte[] FacTablesSerialize(FacTableTreeView tree, IEnumerable<TreeNode> nodes)
+        {
+            List<byte> entries = new List<byte>();
+            List<byte> rows = new List<byte>();
+            ushort id = 0;
+            ushort firstRowIndex = 0;
+            foreach (TreeNode node in nodes)
+            {
+                GridCtrl.Grid g = (GridCtrl.Grid)node.Tag;
+                FacTableEntry entry = new FacTableEntry();
+                entry.Caliber = (byte)tree.Caliber(node);
+                entry.BarrelLength = (byte)tree.Barrel(node);
+                entry.PelletWeight = new byte[16];
+                Encoding.ASCII.GetBytes(node.Text, 0, Math.Min(node.Text.Length, 16), entry.PelletWeight, 0);
+                entry.ID = id;
+                entry.Count = (ushort)(g.Rows.Count - 1);
+                entry.FirstRowIndex = firstRowIndex;
+                entries.AddRange(StructToBytes(entry));
+                foreach (Row row in g.Rows.Skip(1))
+                    rows.AddRange(StructToBytes(GridRowToFacTableRow(row, id)));
+                firstRowIndex += entry.Count;
+                id++;
+            }
+            return new byte[] { (byte)id }.Concat(entries).Concat(rows).ToArray();
+        }
+
+        private void FacTableDeserialize(byte[] data, FacTableTreeView tree)
+        {
+            int entrySize = Marshal.SizeOf(typeof(FacTableEntry));
+            int rowSize = Marshal.SizeOf(typeof(FacTableRow));
+            int rowsStart = 1 + data[0] * entrySize;
+            tree.ClearTables();
+            for (int i = 0; i < data[0]; i++)
+            {
+                FacTableEntry entry = BytesToStruct<FacTableEntry>(data, 1 + i * entrySize);
+                TreeNode node = tree.AddTable(entry.Caliber, entry.BarrelLength, Encoding.ASCII.GetString(entry.PelletWeight).TrimEnd('\0'));
+                if (node == null)
+                    continue;
+                GridCtrl.Grid g = (GridCtrl.Grid)node.Tag;
+                for (int j = 0; j < entry.Count; j++)
+                    FacTableRowToGridRow(BytesToStruct<FacTableRow>(data, rowsStart + (entry.FirstRowIndex + j) * rowSize), g.AddRow());
+                g.AdjustScrollbars();
+                g.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// Row count, then one FacTableRow per row with its row number as ID.
+        /// </summary>
+        private byte[] Sub12TableSerialize()
+        {
+            List<byte> l = new List<byte>();
+            l.Add((byte)(gvSub12Table.Rows.Count - 1));
+            for (int i = 1; i < gvSub12Table.Rows.Count; i++)
+                l.AddRange(StructToBytes(GridRowToFacTableRow(gvSub12Table.Rows[i], i)));
+            return l.ToArray();
+        }
+
+        private void Sub12TableDeserialize(byte[] data)
+        {
+            int rowSize = Marshal.SizeOf(typeof(FacTableRow));
+            gvSub12Table.CancelEditing();
+            gvSub12Table.Rows.RemoveRange(1, gvSub12Table.Rows.Count - 1);
+            for (int i = 0; i < data[0]; i++)
+                FacTableRowToGridRow(BytesToStruct<FacTableRow>(data, 1 + i * rowSize), gvSub12Table.AddRow());
+            gvSub12Table.AdjustScrollbars();
+            gvSub12Table.Invalidate();
+        }
+
+        private static void PutUserEntry(byte[] table, int offset, byte[] name, ushort pulseLength, ushort voltage, ushort targetPressure)
+        {
+            name.CopyTo(table, offset);
+            BitConverter.GetBytes(pulseLength).CopyTo(table, offset + 4);
+            BitConverter.GetBytes(voltage).CopyTo(table, offset + 6);
+            BitConverter.GetBytes(targetPressure).CopyTo(table, offset + 8);
+        }
+
+        /// <summary>
+        /// The 66 user-table entries of 10 bytes: the grid rows, then the UserCache entries as
+        /// they were read, then empty slots (all 0xFF).
+        /// </summary>
+        private byte[] UserTableSerialize()
+        {
+            byte[] table = Enumerable.Repeat((byte)0xFF, Limits.USER_TABLE_PAGES * Limits.USER_TABLE_PAGE_SIZE).ToArray();
+            int offset = 0;
+            foreach (Row row in gvUserTable.Rows.Skip(1))
+            {
+                PutUserEntry(table, offset, UFS_ALPHABET.ConvertAsciiNameToBytes((string)row[0]), CellValue(row, 1, 1), CellValue(row, 2, 10), CellValue(row, 3, 1));
+                offset += Limits.USER_TABLE_ENTRY_SIZE;
+            }
+            foreach (UserCacheEntry c in UserCache)
+            {
+                PutUserEntry(table, offset, c.Name.Select(ch => (byte)ch).ToArray(), c.PulseLength, c.Voltage, c.TargetPressure);
+                offset += Limits.USER_TABLE_ENTRY_SIZE;
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// Entries with a valid name and a pulse length the device allows go to the grid. Any other
+        /// non-empty entry is kept in UserCache, its Name holding the four name bytes as read, so
+        /// that it is written back unchanged.
+        /// </summary>
+        private void UserTableDeserialize(byte[] table, int minCaliber, int maxCaliber)
+        {
+            gvUserTable.CancelEditing();
+            gvUserTable.Rows.RemoveRange(1, gvUserTable.Rows.Count - 1);
+            UserCache.Clear();
+            for (int offset = 0; offset + Limits.USER_TABLE_ENTRY_SIZE <= table.Length; offset += Limits.USER_TABLE_ENTRY_SIZE)
+            {
+                if (table.Skip(offset).Take(Limits.USER_TABLE_ENTRY_SIZE).All(b => b == 0xFF))
+                    continue;
+                byte[] name = table.Skip(offset).Take(4).ToArray();
+                ushort pulseLength = BitConverter.ToUInt16(table, offset + 4);
+                ushort voltage = BitConverter.ToUInt16(table, offset + 6);
+                ushort targetPressure = BitConverter.ToUInt16(table, offset + 8);
+                if (name.All(b => UFS_ALPHABET.IsValidUfsChar(b)) && pulseLength >= minCaliber && pulseLength <= maxCaliber)
+                {
+                    Row row = gvUserTable.AddRow();
+                    row[0] = new string(name.Reverse().Select(b => UFS_ALPHABET.ConvertToAsciiChar(b)).ToArray());
+                    row[1] = (double)pulseLength;
+                    row[2] = voltage / 10.0;
+                    row[3] = (double)targetPressure;
+                }
+                else
+                {
+                    UserCache.Add(new UserCacheEntry(new string(name.Select(b => (char)b).ToArray()), pulseLength, voltage, targetPressure));
+                }
+            }
+            gvUserTable.AdjustScrollbars();
+            gvUserTable.Invalidate();
         }
     }
 }
