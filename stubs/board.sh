@@ -9,7 +9,9 @@ PORT=${BOARD_PORT:-/dev/ttyUSB9}
 EXE=$DIR/BoardStub/bin/Debug/net48/BoardStub.exe
 
 [ -f "$DIR/ptyioctl.so" ] || gcc -shared -fPIC -o "$DIR/ptyioctl.so" "$DIR/ptyioctl.c" -ldl
-[ -f "$EXE" ] || dotnet build "$DIR/BoardStub/BoardStub.csproj" -v q -nologo >&2
+if [ ! -f "$EXE" ]; then
+    OUT=$(dotnet build "$DIR/BoardStub/BoardStub.csproj" -v q -nologo 2>&1) || { echo "$OUT" >&2; exit 1; }
+fi
 
 if [ -e "$PORT" ] && [ ! -L "$PORT" ]; then
     echo "board.sh: $PORT exists and is not a link, choose another BOARD_PORT" >&2

@@ -4,5 +4,5 @@
 set -e
 cd "$(dirname "$0")/.."
 gcc -shared -fPIC -o stubs/ptyioctl.so stubs/ptyioctl.c -ldl
-dotnet build Manhattan_Control_Panel.sln -nologo -v q
+dotnet build Manhattan_Control_Panel.slnx -nologo -v q
 LD_PRELOAD=$PWD/stubs/ptyioctl.so xvfb-run -a -s '-screen 0 1024x768x24' dotnet test tests/Manhattan_Control_Panel.Tests --no-build -nologo

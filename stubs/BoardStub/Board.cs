@@ -7,10 +7,7 @@ using System.Text;
 using Manhattan_Control_Panel;
 
 namespace BoardStub {
-    /// <summary>
-    /// Reads frames from stdin (Protocol.Decode) and writes one reply frame per command to stdout.
-    /// Started by stubs/board.sh, which connects stdin/stdout to a pty through socat.
-    /// </summary>
+    // Frames come on stdin and replies go to stdout; stubs/board.sh wires both to a pty with socat.
     class Board {
         static Stream output;
         static int minPulse = 1500, maxPulse = 3900, hwType = 161, model = -1;
@@ -97,9 +94,7 @@ namespace BoardStub {
             return BitConverter.GetBytes((ushort)v);
         }
 
-        /// <summary>
-        /// Returns the reply payload, or null for NAK. Sets stored to a name when a block was kept.
-        /// </summary>
+        // Returns the reply payload, or null for NAK; names the block in stored when one was kept.
         static byte[] Answer(Cmd cmd, byte[] d, ref string stored) {
             byte[] empty = new byte[0];
             uint addr = d.Length >= 4 ? BitConverter.ToUInt32(d, 0) : 0;
@@ -131,7 +126,7 @@ namespace BoardStub {
                 case Cmd.CMD_FAC_TABLE_READ: return FacTablesBlob();
                 case Cmd.CMD_FAC_TABLE_WRITE:
                     if (!StoreFacTables(d)) return null;
-                    stored = "factory tables (" + facTables.Count + ")"; return empty;
+                    stored = d[0] == 0 ? "factory tables cleared" : "factory tables (" + facTables.Count + ")"; return empty;
 
                 case Cmd.CMD_SET_TEST_VALUES:
                     testValues = d; stored = "test values"; return empty;
@@ -169,7 +164,7 @@ namespace BoardStub {
                 case Cmd.CMD_EEPROM_PAGE_READ:
                     if (d.Length != 4) return null;
                     byte[] page = eeprom.ContainsKey(addr) ? eeprom[addr] : Enumerable.Repeat((byte)0xFF, 32).ToArray();
-                    return U32(addr).Concat(page).ToArray();
+                    return BitConverter.GetBytes(addr).Concat(page).ToArray();
                 case Cmd.CMD_UNLOCK_FLASH: return new byte[] { 0 };
                 case Cmd.CMD_ERASE_FLASH:
                     Erase(flash, addr, 0x4000); return new byte[] { 0 };
@@ -182,23 +177,15 @@ namespace BoardStub {
             return null;
         }
 
-        static byte[] U32(uint v) {
-            return BitConverter.GetBytes(v);
-        }
-
-        /// <summary>
-        /// Drops the stored pages of the sector that starts at addr.
-        /// </summary>
+        // Drops the stored pages of the sector that starts at addr.
         static void Erase(SortedDictionary<uint, byte[]> mem, uint addr, uint size) {
             foreach (uint a in mem.Keys.Where(k => k >= addr && k < addr + size).ToList()) {
                 mem.Remove(a);
             }
         }
 
-        /// <summary>
-        /// The tag in the written flash, found as HEX.VersionInfo does: "AVT_v" or "SUB_v" and
-        /// the 4 characters after it. Without written flash, or no tag in it, the --fw value.
-        /// </summary>
+        // The tag in the written flash, found as HEX.VersionInfo does ("AVT_v" or "SUB_v" and the
+        // 4 characters after it); without one, the --fw value.
         static string Version() {
             string s = new string(flash.Values.SelectMany(p => p).Select(b => (char)b).ToArray());
             for (int i = 0; i + 9 <= s.Length; i++) {
@@ -209,10 +196,8 @@ namespace BoardStub {
             return fw;
         }
 
-        /// <summary>
-        /// Count 0 clears all tables; else each table replaces the one with the same caliber,
-        /// barrel and weight, or is added. Returns false for a malformed blob.
-        /// </summary>
+        // Count 0 clears all tables; else each table replaces the one with the same caliber, barrel
+        // and weight, or is added. False for a malformed blob.
         static bool StoreFacTables(byte[] d) {
             if (d.Length < 1) return false;
             int count = d[0], rowsStart = 1 + count * 24;
@@ -240,10 +225,7 @@ namespace BoardStub {
             return true;
         }
 
-        /// <summary>
-        /// All stored tables as one blob; IDs are the table numbers from 0 and FirstRowIndex
-        /// follows the row order.
-        /// </summary>
+        // All stored tables as one blob, renumbered: ID = table number from 0, rows in table order.
         static byte[] FacTablesBlob() {
             var entries = new List<byte>();
             var rows = new List<byte>();

@@ -37,14 +37,14 @@ namespace ShootingChrono.Model
             };
         }
 
-        /// <summary>SendAndReceive that reports a serial exception (port gone, Mono timeout) as ACK_EMPTY.</summary>
+        /// <summary>A serial exception (port gone, Mono read timeout) counts as no reply.</summary>
         static RESPONSE Send(Cmd cmd, byte[] data, bool verbose = true)
         {
             try { return CommPort.Instance.SendAndReceive(cmd, data, verbose); }
             catch (Exception) { return new RESPONSE(Ack.ACK_EMPTY); }
         }
 
-        /// <summary>Null unless the board answers ACK_READ_CHRONO_MEM with 5 bytes.</summary>
+        /// <summary>Null unless the board answers ACK_READ_CHRONO_MEM.</summary>
         public static ChronoMemory Read()
         {
             RESPONSE r = Send(Cmd.CMD_READ_CHRONO_MEM, new byte[0]);
@@ -57,7 +57,7 @@ namespace ShootingChrono.Model
             return r.ack == Ack.ACK_WRITE_CHRONO_MEM;
         }
 
-        /// <summary>Quiet POLL_CHRONO_COMP: the last shot's velocity (0 = none yet), null without a reply.</summary>
+        /// <summary>Quiet poll: last shot's velocity (0 = none yet), null without a reply.</summary>
         public static ushort? PollVelocity()
         {
             RESPONSE r = Send(Cmd.CMD_POLL_CHRONO_COMP, new byte[0], false);

@@ -4,9 +4,7 @@ using ShootingChrono.Model;
 
 namespace ShootingChrono
 {
-    /// <summary>
-    /// Offset compensation: polls the last shot; Apply adds (reference - measured) to the stored offset.
-    /// </summary>
+    /// <summary>Polls the last shot; Apply adds (reference - measured) to the stored offset.</summary>
     public partial class frmChronoComp : Form
     {
         private ChronoMemory memory;

@@ -4,9 +4,7 @@ using ShootingChrono.Model;
 
 namespace ShootingChrono
 {
-    /// <summary>
-    /// Built-in chronograph setup: enabled flag and sensor distance; the offset is kept as read.
-    /// </summary>
+    /// <summary>Edits enabled and sensor distance; the offset is written back as read.</summary>
     public partial class frmChronoSetup : Form
     {
         private ChronoMemory memory;

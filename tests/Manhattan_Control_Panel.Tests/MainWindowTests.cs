@@ -1,0 +1,165 @@
+using System.Linq;
+using System.Windows.Forms;
+using GridCtrl;
+using Manhattan_Control_Panel.Properties;
+using Xunit;
+
+namespace Manhattan_Control_Panel.Tests
+{
+    [Collection("board")]
+    public class MainWindowTests
+    {
+        readonly Board board;
+
+        public MainWindowTests(Board board)
+        {
+            this.board = board;
+        }
+
+        [Fact]
+        public void ConnectsReadsStatusAndLogsTimeouts()
+        {
+            using (Window w = new Window())
+            {
+                w.Call("_tsmiPort_DropDownOpening", null, System.EventArgs.Empty);
+                Assert.Contains(w.Get<ToolStripMenuItem>("_tsmiPort").DropDownItems.Cast<ToolStripItem>(), i => i.Text == Board.Port);
+                Assert.Equal(Board.Port, Settings.Default.CommPort);
+                Assert.Equal("ack", w.Get<ToolStripMenuItem>("_tsmiLed").ToolTipText);
+                object model = w.Get<object>("model");
+                Assert.Equal(161, model.GetType().GetField("hardwareType").GetValue(model));
+                w.Click("readToolStripMenuItem_Click");
+                Assert.Contains("The device status reading succeeded", w.Log);
+                board.Signal("STOP");
+                try
+                {
+                    w.Click("readToolStripMenuItem_Click");
+                }
+                finally
+                {
+                    board.Signal("CONT");
+                }
+                Assert.Contains(w.Log, l => l.StartsWith("Timeout"));
+                Assert.Equal("timeout", w.Get<ToolStripMenuItem>("_tsmiLed").ToolTipText);
+            }
+        }
+    
+
+        static void SetSettings(Window w, int backlight, int powerOff, int caliber, decimal fps)
+        {
+            w.Get<ComboBox>("cbBacklightTimeout").SelectedIndex = backlight;
+            w.Get<ComboBox>("cbPowerOffTimeout").SelectedIndex = powerOff;
+            w.Get<ComboBox>("cbCaliber").SelectedIndex = caliber;
+            w.Get<NumericUpDownEx>("nudTargetFPS").Value = fps;
+        }
+
+        static Row AddRow(Grid g, params double[] values)
+        {
+            Row row = g.AddRow();
+            for (int i = 0; i < values.Length; i++)
+                row[i] = values[i];
+            return row;
+        }
+
+        static double[][] Rows(Grid g)
+        {
+            return g.Rows.Skip(1).Select(r => Enumerable.Range(0, g.Columns.Count).Select(i => System.Convert.ToDouble(r[i])).ToArray()).ToArray();
+        }
+
+        [Fact]
+        public void SettingsTabsWriteAndReadBack()
+        {
+            using (Window w = new Window())
+            {
+                SetSettings(w, 3, 4, 2, 900);
+                w.Get<ComboBox>("cbBarrel").SelectedIndex = 1;
+                w.Click("btnWriteSystemSettings_Click");
+                w.Click("btnWriteUserSettings_Click");
+                SetSettings(w, 0, 0, 0, 500);
+                w.Click("btnReadSystemSettings_Click");
+                w.Click("btnReadUserSettings_Click");
+                Assert.Equal(3, w.Get<ComboBox>("cbBacklightTimeout").SelectedIndex);
+                Assert.Equal(4, w.Get<ComboBox>("cbPowerOffTimeout").SelectedIndex);
+                Assert.Equal(2, w.Get<ComboBox>("cbCaliber").SelectedIndex);
+                Assert.Equal(1, w.Get<ComboBox>("cbBarrel").SelectedIndex);
+                Assert.Equal(900, w.Get<NumericUpDownEx>("nudTargetFPS").Value);
+                Assert.Contains("User settings read succeeded", w.Log);
+            }
+        }
+
+        [Fact]
+        public void SendAllTabsWritesEveryTabButTheTestValues()
+        {
+            using (Window w = new Window())
+            {
+                w.Get<TabControl>("tabControl").SelectedTab = w.Get<TabPage>("_tpFactoryTest");
+                w.Get<NumericUpDownEx>("nudTestFPS").Value = 700;
+                w.Click("btnWriteTest_Click");
+                w.Get<NumericUpDownEx>("nudTestFPS").Value = 900;
+                SetSettings(w, 5, 2, 1, 1000);
+                AddRow(w.Get<Grid>("gvSub12Table"), 600, 100, 150, 80, 2000, 60.5);
+                w.Click("sendAllTabsToDeviceToolStripMenuItem_Click");
+                SetSettings(w, 0, 0, 0, 500);
+                w.Get<Grid>("gvSub12Table").Rows.RemoveAt(1);
+                w.Click("receiveAllTabsFromDeviceToolStripMenuItem_Click");
+                Assert.Equal(5, w.Get<ComboBox>("cbBacklightTimeout").SelectedIndex);
+                Assert.Equal(1000, w.Get<NumericUpDownEx>("nudTargetFPS").Value);
+                Assert.Equal(new[] { new[] { 600, 100, 150, 80, 2000, 60.5 } }, Rows(w.Get<Grid>("gvSub12Table")));
+                Assert.Equal(900, w.Get<NumericUpDownEx>("nudTestFPS").Value);
+                w.Click("btnReadTest_Click");
+                Assert.Equal(700, w.Get<NumericUpDownEx>("nudTestFPS").Value);
+            }
+        }
+
+        [Fact]
+        public void FactoryTablesWriteAllAndWriteSingle()
+        {
+            using (Window w = new Window())
+            {
+                FacTableTreeView tree = w.Get<FacTableTreeView>("tvFactoryTables");
+                Grid a = (Grid)tree.AddTable(0, 0, "18.1").Tag;
+                AddRow(a, 800, 200, 180, 150, 2500, 70);
+                AddRow(a, 850, 210, 190, 160, 2600, 71.5);
+                Grid b = (Grid)tree.AddTable(1, 2, "25.4").Tag;
+                AddRow(b, 900, 220, 200, 170, 2700, 72);
+                w.Click("btnWriteFacTables_Click");
+                tree.ClearTables();
+                Assert.Empty(w.Get<Panel>("tablePanel").Controls);
+                w.Click("btnReadFacTables_Click");
+                Assert.Equal(new[] { "18.1", "25.4" }, tree.TableNodes().Select(n => n.Text));
+                Assert.Equal(new[] { new[] { 800, 200, 180, 150, 2500, 70.0 }, new[] { 850, 210, 190, 160, 2600, 71.5 } }, Rows((Grid)tree.TableNodes().First().Tag));
+                b = (Grid)tree.TableNodes().Last().Tag;
+                b.Rows[1][0] = 950.0;
+                w.Call("treeView_SelectedTableChanged", b, System.EventArgs.Empty);
+                w.Click("btnWriteSingleFacTable_Click");
+                tree.ClearTables();
+                w.Click("btnReadFacTables_Click");
+                Assert.Equal(2, Rows((Grid)tree.TableNodes().First().Tag).Length);
+                Assert.Equal(950, Rows((Grid)tree.TableNodes().Last().Tag)[0][0]);
+            }
+        }
+
+        [Fact]
+        public void FactoryTableRowCommandsChangeTheShownTable()
+        {
+            using (Window w = new Window())
+            {
+                Grid g = (Grid)w.Get<FacTableTreeView>("tvFactoryTables").AddTable(0, 1, "10.3").Tag;
+                AddRow(g, 401);
+                AddRow(g, 402);
+                g.SelectCell(2, 0);
+                w.Click("FacInsertOneRowBeforeToolStripMenuItem_Click");
+                w.Click("FacInsertOneRowAfterToolStripMenuItem_Click");
+                Assert.Equal(new double[] { 401, 400, 402, 400 }, Rows(g).Select(r => r[0]));
+                w.Click("FacDeleteCurrentRowToolStripMenuItem_Click");
+                Assert.Equal(4, g.Rows.Count);
+                w.Call("ctxFacTable_Opening", null, new System.ComponentModel.CancelEventArgs());
+                w.Get<ToolStripComboBox>("tscbFacTableRowCount").SelectedIndex = 4;
+                w.Click("FacSetRowCountToolStripMenuItem_Click");
+                w.Call("ctxFacTable_Closed", null, null);
+                Assert.Equal(6, g.Rows.Count);
+                w.Call("treeView_DeleteTable", g, System.EventArgs.Empty);
+                Assert.Empty(w.Get<Panel>("tablePanel").Controls);
+            }
+        }
+    }
+}
