@@ -885,7 +885,7 @@ namespace Manhattan_Control_Panel
             this.cbTestEnable.Location = new System.Drawing.Point(20, 15);
             this.cbTestEnable.Text = "Test values enabled";
             this.cbTestEnable.Name = "cbTestEnable";
-            this.cbTestEnable.CheckStateChanged += new System.EventHandler(this.cbTestEnable_CheckStateChanged);
+            this.cbTestEnable.CheckedChanged += new System.EventHandler(this.cbTestEnable_CheckStateChanged);
             // 
             // lblWorkingPress
             // 

@@ -104,11 +104,22 @@ namespace Manhattan_Control_Panel.Tests
             }
         }
 
+        public static T Of<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        static string Texts(Control c)
+        {
+            return c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
+        }
+
         /// <summary>
-        /// Runs action while closing every other window it opens (message boxes); returns their
-        /// texts.
+        /// Runs action while answering every modal window it opens: a file dialog gets fileName
+        /// and its Save/Open button, any other window (message boxes) is closed. Returns the texts
+        /// of the windows that were closed.
         /// </summary>
-        public static string[] Dismissing(Action action)
+        public static string[] Dismissing(Action action, string fileName = null)
         {
             var texts = new System.Collections.Generic.List<string>();
             using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 300 })
@@ -117,7 +128,16 @@ namespace Manhattan_Control_Panel.Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                     {
-                        texts.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)) + f.Text);
+                        ComboBox name = f.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                        if (name != null && fileName != null)
+                        {
+                            name.Text = fileName;
+                            fileName = null;
+                            f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                            continue;
+                        }
+                        FieldInfo message = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        texts.Add(message != null ? (string)message.GetValue(f) : Texts(f));
                         f.Close();
                     }
                 };
@@ -131,6 +151,8 @@ namespace Manhattan_Control_Panel.Tests
         {
             CommPort.Instance.StatusChanged = null;
             CommPort.Instance.UnsolicitedLog = null;
+            CommPort.Instance.Close();
+            Thread.Sleep(200);
             Form.Close();
             Form.Dispose();
         }

@@ -33,13 +33,13 @@ namespace Manhattan_Control_Panel.Tests
                 try
                 {
                     w.Click("readToolStripMenuItem_Click");
+                    Assert.Equal("timeout", w.Get<ToolStripMenuItem>("_tsmiLed").ToolTipText);
+                    Assert.Contains(w.Log, l => l.StartsWith("Timeout"));
                 }
                 finally
                 {
                     board.Signal("CONT");
                 }
-                Assert.Contains(w.Log, l => l.StartsWith("Timeout"));
-                Assert.Equal("timeout", w.Get<ToolStripMenuItem>("_tsmiLed").ToolTipText);
             }
         }
     
@@ -159,6 +159,131 @@ namespace Manhattan_Control_Panel.Tests
                 Assert.Equal(6, g.Rows.Count);
                 w.Call("treeView_DeleteTable", g, System.EventArgs.Empty);
                 Assert.Empty(w.Get<Panel>("tablePanel").Controls);
+            }
+        }
+    
+
+        static Row AddUser(Grid g, string name, double pulseLength)
+        {
+            Row row = g.AddRow();
+            row[0] = name;
+            row[1] = pulseLength;
+            row[2] = 70.5;
+            return row;
+        }
+
+        [Fact]
+        public void UserTableKeepsEntriesOutsideTheBoardsRange()
+        {
+            using (Window w = new Window())
+            {
+                Grid g = w.Get<Grid>("gvUserTable");
+                AddUser(g, "AB12", 2000);
+                AddUser(g, "FAR-", 3500);
+                w.Click("btnWriteUserTable_Click");
+                w.Click("btnReadUserTable_Click");
+                Assert.Equal(new[] { "AB12" }, g.Rows.Skip(1).Select(r => (string)r[0]));
+                Assert.Equal(70.5, g.Rows[1][2]);
+                Assert.Single(w.Get<System.Collections.IList>("UserCache"));
+                w.Click("btnWriteUserTable_Click");
+                w.Click("btnReadUserTable_Click");
+                Assert.Single(w.Get<System.Collections.IList>("UserCache"));
+                while (g.Rows.Count < 66)
+                    AddUser(g, "X" + g.Rows.Count.ToString("D3"), 1600);
+                g.SelectCell(1, 0);
+                string[] boxes = Window.Dismissing(() => w.Click("UserInsertOneRowAfterToolStripMenuItem_Click"));
+                Assert.Equal(66, g.Rows.Count);
+                Assert.Contains(boxes, t => t.Contains("full"));
+                g.Rows[1][0] = "AB";
+                int writes = w.Log.Count(l => l == "User table write succeeded");
+                boxes = Window.Dismissing(() => w.Click("btnWriteUserTable_Click"));
+                Assert.Contains(boxes, t => t.Contains("not valid"));
+                Assert.Equal(writes, w.Log.Count(l => l == "User table write succeeded"));
+            }
+        }
+
+        [Fact]
+        public void TestValuesComeBackWithTheirFlags()
+        {
+            using (Window w = new Window())
+            {
+                w.Get<TabControl>("tabControl").SelectedTab = w.Get<TabPage>("_tpFactoryTest");
+                NumericUpDownEx mct = w.Get<NumericUpDownEx>("nudMctPressComp");
+                NumericUpDownEx pulse = w.Get<NumericUpDownEx>("nudAvtPulseComp");
+                NumericUpDownEx voltage = w.Get<NumericUpDownEx>("nudAVTVoltageComp");
+                Assert.False(mct.Enabled);
+                w.Get<CheckBox>("cbTestEnable").Checked = true;
+                Assert.True(w.Get<NumericUpDownEx>("nudTestSlope").Enabled);
+                w.Get<CheckBox>("cbAVTEnabled").Checked = false;
+                w.Click("enableAllCompenationValuesToolStripMenuItem_Click");
+                mct.Value = -7;
+                pulse.Value = 120;
+                voltage.Value = 0.3M;
+                Assert.Equal(0.5M, voltage.Value);
+                w.Get<NumericUpDownEx>("nudTestCapacitorVoltage").Value = 75.3M;
+                w.Get<NumericUpDownEx>("nudTestSlope").Value = 1.25M;
+                w.Get<ContextMenuStrip>("ctxTestCompensation").Tag = pulse;
+                w.Click("disableToolStripMenuItem_Click");
+                w.Click("btnWriteTest_Click");
+                w.Get<CheckBox>("cbTestEnable").Checked = false;
+                Assert.False(w.Get<NumericUpDownEx>("nudWorkingPress").Enabled);
+                w.Get<CheckBox>("cbAVTEnabled").Checked = true;
+                w.Click("enableAllCompenationValuesToolStripMenuItem_Click");
+                w.Click("resetAllToolStripMenuItem_Click");
+                w.Get<NumericUpDownEx>("nudTestSlope").Value = 0;
+                w.Click("btnReadTest_Click");
+                Assert.True(w.Get<CheckBox>("cbTestEnable").Checked);
+                Assert.False(w.Get<CheckBox>("cbAVTEnabled").Checked);
+                Assert.Equal(new[] { -7M, 120M, 0.5M }, new[] { mct.Value, pulse.Value, voltage.Value });
+                Assert.True(mct.Enabled);
+                Assert.False(pulse.Enabled);
+                Assert.True(w.Get<PictureBox>("imgAvtPulseComp").Visible);
+                Assert.Equal(75.3M, w.Get<NumericUpDownEx>("nudTestCapacitorVoltage").Value);
+                Assert.Equal(1.25M, w.Get<NumericUpDownEx>("nudTestSlope").Value);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationFileRestoresEveryTab()
+        {
+            using (Window w = new Window())
+            {
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "config-test.dcf2");
+                System.IO.File.Delete(file);
+                FacTableTreeView tree = w.Get<FacTableTreeView>("tvFactoryTables");
+                SetSettings(w, 6, 3, 3, 1100);
+                AddRow((Grid)tree.AddTable(2, 1, "15.9").Tag, 750, 190);
+                AddRow(w.Get<Grid>("gvSub12Table"), 610);
+                AddUser(w.Get<Grid>("gvUserTable"), "CF01", 2100);
+                Window.Dismissing(() => w.Click("saveConfigurationFileToolStripMenuItem_Click"), file);
+                string xml = System.IO.File.ReadAllText(file);
+                Assert.Contains("<HardwareVersion>V2</HardwareVersion>", xml);
+                SetSettings(w, 0, 0, 0, 500);
+                tree.ClearTables();
+                w.Get<Grid>("gvSub12Table").Rows.RemoveAt(1);
+                w.Get<Grid>("gvUserTable").Rows.RemoveAt(1);
+                Assert.Empty(Window.Dismissing(() => w.Click("loadConfigurationFileToolStripMenuItem_Click"), file));
+                Assert.Equal(6, w.Get<ComboBox>("cbBacklightTimeout").SelectedIndex);
+                Assert.Equal(3, w.Get<ComboBox>("cbPowerOffTimeout").SelectedIndex);
+                Assert.Equal(1100, w.Get<NumericUpDownEx>("nudTargetFPS").Value);
+                Assert.Equal(190, Rows((Grid)tree.TableNodes().Single().Tag)[0][1]);
+                Assert.Equal(610, Rows(w.Get<Grid>("gvSub12Table"))[0][0]);
+                Assert.Equal("CF01", w.Get<Grid>("gvUserTable").Rows[1][0]);
+                System.IO.File.WriteAllText(file, xml.Replace(">V2<", ">V1<"));
+                Assert.Contains(Window.Dismissing(() => w.Click("loadConfigurationFileToolStripMenuItem_Click"), file), t => t.Contains("may be wrong"));
+                System.IO.File.WriteAllText(file, "<Ixtara><SystemSettings>@</SystemSettings></Ixtara>");
+                Assert.Contains(Window.Dismissing(() => w.Click("loadConfigurationFileToolStripMenuItem_Click"), file), t => t.Contains("File not loaded"));
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheVersionAndTheLicence()
+        {
+            using (Window w = new Window())
+            {
+                string about = Window.Dismissing(() => w.Click("aboutToolStripMenuItem_Click")).Single();
+                Assert.Contains("Software Version: 1.0.0.0", about);
+                Assert.Contains("LIMITATION OF LIABILITY", about);
             }
         }
     }
