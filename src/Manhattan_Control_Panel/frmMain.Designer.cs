@@ -623,14 +623,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudTargetFPS
             // 
+            this.nudTargetFPS.Unit = "fps";
             this.nudTargetFPS.Location = new System.Drawing.Point(200, 80);
             this.nudTargetFPS.Size = new System.Drawing.Size(120, 20);
             this.nudTargetFPS.Minimum = new decimal(Limits.MINIMUM_FPS);
             this.nudTargetFPS.Maximum = new decimal(Limits.MAXIMUM_FPS);
             this.nudTargetFPS.Increment = 1;
             this.nudTargetFPS.DecimalPlaces = 0;
-            this.nudTargetFPS.Unit = "fps";
-            this.nudTargetFPS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTargetFPS.Name = "nudTargetFPS";
             // 
             // lblPower
@@ -642,14 +641,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudPower
             // 
+            this.nudPower.Unit = "%";
             this.nudPower.Location = new System.Drawing.Point(200, 110);
             this.nudPower.Size = new System.Drawing.Size(120, 20);
             this.nudPower.Minimum = new decimal(Limits.MINIMUM_POWER);
             this.nudPower.Maximum = new decimal(Limits.MAXIMUM_POWER);
             this.nudPower.Increment = 1;
             this.nudPower.DecimalPlaces = 0;
-            this.nudPower.Unit = "%";
-            this.nudPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudPower.Name = "nudPower";
             // 
             // lblTargetPressure
@@ -661,14 +659,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudTargetPressure
             // 
+            this.nudTargetPressure.Unit = "bar";
             this.nudTargetPressure.Location = new System.Drawing.Point(200, 140);
             this.nudTargetPressure.Size = new System.Drawing.Size(120, 20);
             this.nudTargetPressure.Minimum = new decimal(Limits.MINIMUM_PRESSURE);
             this.nudTargetPressure.Maximum = new decimal(Limits.MAXIMUM_PRESSURE);
             this.nudTargetPressure.Increment = 1;
             this.nudTargetPressure.DecimalPlaces = 0;
-            this.nudTargetPressure.Unit = "bar";
-            this.nudTargetPressure.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTargetPressure.Name = "nudTargetPressure";
             // 
             // btnReadUserSettings
@@ -896,14 +893,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudWorkingPress
             // 
+            this.nudWorkingPress.Unit = "bar";
             this.nudWorkingPress.Location = new System.Drawing.Point(200, 45);
             this.nudWorkingPress.Size = new System.Drawing.Size(120, 20);
             this.nudWorkingPress.Minimum = new decimal(Limits.MINIMUM_PRESSURE);
             this.nudWorkingPress.Maximum = new decimal(Limits.MAXIMUM_PRESSURE);
             this.nudWorkingPress.Increment = 1;
             this.nudWorkingPress.DecimalPlaces = 0;
-            this.nudWorkingPress.Unit = "bar";
-            this.nudWorkingPress.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudWorkingPress.Enabled = false;
             this.nudWorkingPress.Name = "nudWorkingPress";
             // 
@@ -916,14 +912,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudOptimalPress
             // 
+            this.nudOptimalPress.Unit = "bar";
             this.nudOptimalPress.Location = new System.Drawing.Point(200, 75);
             this.nudOptimalPress.Size = new System.Drawing.Size(120, 20);
             this.nudOptimalPress.Minimum = new decimal(Limits.MINIMUM_PRESSURE);
             this.nudOptimalPress.Maximum = new decimal(Limits.MAXIMUM_PRESSURE);
             this.nudOptimalPress.Increment = 1;
             this.nudOptimalPress.DecimalPlaces = 0;
-            this.nudOptimalPress.Unit = "bar";
-            this.nudOptimalPress.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudOptimalPress.Enabled = false;
             this.nudOptimalPress.Name = "nudOptimalPress";
             // 
@@ -936,14 +931,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudMinimumPress
             // 
+            this.nudMinimumPress.Unit = "bar";
             this.nudMinimumPress.Location = new System.Drawing.Point(200, 105);
             this.nudMinimumPress.Size = new System.Drawing.Size(120, 20);
             this.nudMinimumPress.Minimum = new decimal(Limits.MINIMUM_PRESSURE);
             this.nudMinimumPress.Maximum = new decimal(Limits.MAXIMUM_PRESSURE);
             this.nudMinimumPress.Increment = 1;
             this.nudMinimumPress.DecimalPlaces = 0;
-            this.nudMinimumPress.Unit = "bar";
-            this.nudMinimumPress.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudMinimumPress.Enabled = false;
             this.nudMinimumPress.Name = "nudMinimumPress";
             // 
@@ -956,14 +950,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudTestFPS
             // 
+            this.nudTestFPS.Unit = "fps";
             this.nudTestFPS.Location = new System.Drawing.Point(200, 135);
             this.nudTestFPS.Size = new System.Drawing.Size(120, 20);
             this.nudTestFPS.Minimum = new decimal(Limits.MINIMUM_FPS);
             this.nudTestFPS.Maximum = new decimal(Limits.MAXIMUM_FPS);
             this.nudTestFPS.Increment = 1;
             this.nudTestFPS.DecimalPlaces = 0;
-            this.nudTestFPS.Unit = "fps";
-            this.nudTestFPS.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTestFPS.Enabled = false;
             this.nudTestFPS.Name = "nudTestFPS";
             // 
@@ -976,14 +969,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudTestHammerPulse
             // 
+            this.nudTestHammerPulse.Unit = "µs";
             this.nudTestHammerPulse.Location = new System.Drawing.Point(200, 165);
             this.nudTestHammerPulse.Size = new System.Drawing.Size(120, 20);
             this.nudTestHammerPulse.Minimum = new decimal(Limits.MINIMUM_PULSE_LENGTH);
             this.nudTestHammerPulse.Maximum = new decimal(Limits.MAXIMUM_PULSE_LENGTH);
             this.nudTestHammerPulse.Increment = 1;
             this.nudTestHammerPulse.DecimalPlaces = 0;
-            this.nudTestHammerPulse.Unit = "µs";
-            this.nudTestHammerPulse.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTestHammerPulse.Enabled = false;
             this.nudTestHammerPulse.Name = "nudTestHammerPulse";
             // 
@@ -996,14 +988,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudTestCapacitorVoltage
             // 
+            this.nudTestCapacitorVoltage.Unit = "V";
             this.nudTestCapacitorVoltage.Location = new System.Drawing.Point(200, 195);
             this.nudTestCapacitorVoltage.Size = new System.Drawing.Size(120, 20);
             this.nudTestCapacitorVoltage.Minimum = new decimal(Limits.MINIMUM_CAPACITOR_VOLTAGE);
             this.nudTestCapacitorVoltage.Maximum = new decimal(Limits.MAXIMUM_CAPACITOR_VOLTAGE);
             this.nudTestCapacitorVoltage.Increment = 0.1M;
             this.nudTestCapacitorVoltage.DecimalPlaces = 1;
-            this.nudTestCapacitorVoltage.Unit = "V";
-            this.nudTestCapacitorVoltage.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTestCapacitorVoltage.Enabled = false;
             this.nudTestCapacitorVoltage.Name = "nudTestCapacitorVoltage";
             // 
@@ -1016,14 +1007,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudTestSlope
             // 
+            this.nudTestSlope.Unit = "";
             this.nudTestSlope.Location = new System.Drawing.Point(200, 225);
             this.nudTestSlope.Size = new System.Drawing.Size(120, 20);
             this.nudTestSlope.Minimum = new decimal(0);
             this.nudTestSlope.Maximum = new decimal(10);
             this.nudTestSlope.Increment = 0.01M;
             this.nudTestSlope.DecimalPlaces = 2;
-            this.nudTestSlope.Unit = "";
-            this.nudTestSlope.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudTestSlope.Enabled = false;
             this.nudTestSlope.Name = "nudTestSlope";
             // 
@@ -1050,14 +1040,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudMctPressComp
             // 
+            this.nudMctPressComp.Unit = "bar";
             this.nudMctPressComp.Location = new System.Drawing.Point(600, 75);
             this.nudMctPressComp.Size = new System.Drawing.Size(120, 20);
             this.nudMctPressComp.Minimum = new decimal(-50);
             this.nudMctPressComp.Maximum = new decimal(50);
             this.nudMctPressComp.Increment = 1;
             this.nudMctPressComp.DecimalPlaces = 0;
-            this.nudMctPressComp.Unit = "bar";
-            this.nudMctPressComp.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudMctPressComp.ContextMenuStrip = this.ctxTestCompensation;
             this.nudMctPressComp.Name = "nudMctPressComp";
             // 
@@ -1079,14 +1068,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudAvtPulseComp
             // 
+            this.nudAvtPulseComp.Unit = "µs";
             this.nudAvtPulseComp.Location = new System.Drawing.Point(600, 105);
             this.nudAvtPulseComp.Size = new System.Drawing.Size(120, 20);
             this.nudAvtPulseComp.Minimum = new decimal(-500);
             this.nudAvtPulseComp.Maximum = new decimal(500);
             this.nudAvtPulseComp.Increment = 1;
             this.nudAvtPulseComp.DecimalPlaces = 0;
-            this.nudAvtPulseComp.Unit = "µs";
-            this.nudAvtPulseComp.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudAvtPulseComp.ContextMenuStrip = this.ctxTestCompensation;
             this.nudAvtPulseComp.Name = "nudAvtPulseComp";
             // 
@@ -1108,14 +1096,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudAVTVoltageComp
             // 
+            this.nudAVTVoltageComp.Unit = "V";
             this.nudAVTVoltageComp.Location = new System.Drawing.Point(600, 135);
             this.nudAVTVoltageComp.Size = new System.Drawing.Size(120, 20);
             this.nudAVTVoltageComp.Minimum = new decimal(-1);
             this.nudAVTVoltageComp.Maximum = new decimal(1);
             this.nudAVTVoltageComp.Increment = 0.5M;
             this.nudAVTVoltageComp.DecimalPlaces = 1;
-            this.nudAVTVoltageComp.Unit = "V";
-            this.nudAVTVoltageComp.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudAVTVoltageComp.ContextMenuStrip = this.ctxTestCompensation;
             this.nudAVTVoltageComp.Name = "nudAVTVoltageComp";
             this.nudAVTVoltageComp.ValueChanged += new System.EventHandler(this.nudAVTVoltageComp_ValueChanged);
@@ -1139,14 +1126,13 @@ namespace Manhattan_Control_Panel
             // 
             // nudChronoSimulation
             // 
+            this.nudChronoSimulation.Unit = "fps";
             this.nudChronoSimulation.Location = new System.Drawing.Point(600, 165);
             this.nudChronoSimulation.Size = new System.Drawing.Size(120, 20);
             this.nudChronoSimulation.Minimum = new decimal(0);
             this.nudChronoSimulation.Maximum = new decimal(Limits.MAXIMUM_FPS);
             this.nudChronoSimulation.Increment = 1;
             this.nudChronoSimulation.DecimalPlaces = 0;
-            this.nudChronoSimulation.Unit = "fps";
-            this.nudChronoSimulation.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.nudChronoSimulation.Visible = false;
             this.nudChronoSimulation.Name = "nudChronoSimulation";
             // 

@@ -1236,9 +1236,9 @@ namespace Manhattan_Control_Panel
         {
             g.ContextMenuStrip = ctxFacTable;
             g.Columns.Add(new Column(g, 80, Limits.MINIMUM_FPS, Limits.MAXIMUM_FPS, 1, 0) { Text = "Velocity (fps)" });
-            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Working pressure (bar)" });
-            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Optimal pressure (bar)" });
-            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Minimum pressure (bar)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Working (bar)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Optimal (bar)" });
+            g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PRESSURE, Limits.MAXIMUM_PRESSURE, 1, 0) { Text = "Minimum (bar)" });
             g.Columns.Add(new Column(g, 80, Limits.MINIMUM_PULSE_LENGTH, Limits.MAXIMUM_PULSE_LENGTH, 1, 0) { Text = "Pulse length (µs)" });
             g.Columns.Add(new Column(g, 80, Limits.MINIMUM_CAPACITOR_VOLTAGE, Limits.MAXIMUM_CAPACITOR_VOLTAGE, 0.1, 1) { Text = "Voltage (V)" });
         }
