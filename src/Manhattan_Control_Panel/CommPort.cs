@@ -66,6 +66,8 @@ namespace Manhattan_Control_Panel {
     private void StopReading() {
         if ((mreTerminate.WaitOne(0) == false) && (_readThread != null)) {
             mreTerminate.Set();
+            // Open resets the signal at once, so the reader must be gone before a new one starts.
+            _readThread.Join();
             _readThread = null;
         }
     }

@@ -84,10 +84,12 @@ namespace BoardStub {
                 return;
             }
             Console.Error.WriteLine($"Board: {cmd} ({d.Length} bytes) -> {reply.Length} bytes");
-            Send((int)cmd | 1, reply);
+            // The log line goes first: the host starts its next command as soon as the reply
+            // arrives, and bytes still on the way then would be lost to it.
             if (stored != null) {
                 Send((int)Ack.ACK_UNSOLICITED_LOG, Encoding.ASCII.GetBytes("Board: " + stored + " stored"));
             }
+            Send((int)cmd | 1, reply);
         }
 
         static byte[] U16(int v) {

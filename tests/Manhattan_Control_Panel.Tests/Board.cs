@@ -152,7 +152,6 @@ namespace Manhattan_Control_Panel.Tests
             CommPort.Instance.StatusChanged = null;
             CommPort.Instance.UnsolicitedLog = null;
             CommPort.Instance.Close();
-            Thread.Sleep(200);
             Form.Close();
             Form.Dispose();
         }

@@ -6,8 +6,14 @@ namespace Manhattan_Control_Panel.Tests
 {
     public class ProtocolTests
     {
+        /// <summary>
+        /// The decoder is shared with the serial port's reader, so a frame cut short in an earlier
+        /// test is filled up first.
+        /// </summary>
         static List<byte[]> DecodeAll(IEnumerable<byte> bytes)
         {
+            for (int i = 0; i < 0x10005; i++)
+                Protocol.Decode(0);
             return bytes.Select(b => Protocol.Decode(b)).Where(f => f != null).ToList();
         }
 
