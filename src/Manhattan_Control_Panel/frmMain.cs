@@ -711,7 +711,7 @@ namespace Manhattan_Control_Panel
                         if ((found.Name == "btnWriteTest") || (found.Name == "btnReadTest"))
                             return null;
                     // Control keeps its handlers in the non-public Events list keyed by the static
-                    // EventClick field; GetInvocationList gives each handler so they run in
+                    // EventClick field (ClickEvent under Mono); GetInvocationList gives each handler so they run in
                     // subscription order.
                     EventHandlerList list = found.GetType().GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(found, new object[] { }) as EventHandlerList;
                     object obj = (typeof(Control).GetField("EventClick", BindingFlags.NonPublic | BindingFlags.Static) ?? typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static)).GetValue(found);
