@@ -107,7 +107,7 @@ namespace Manhattan_Control_Panel
 
         protected override void OnBeforeLabelEdit(NodeLabelEditEventArgs e)
         {
-            if (e.Node.Level != 2)
+            if (e.Node != newNode)
                 e.CancelEdit = true;
             base.OnBeforeLabelEdit(e);
         }
@@ -116,16 +116,13 @@ namespace Manhattan_Control_Panel
         {
             base.OnAfterLabelEdit(e);
             TreeNode node = e.Node;
-            string label = e.Label ?? (node == newNode ? null : node.Text);
+            string label = e.Label;
             if (!CanAdd(node.Parent, node, label))
             {
                 e.CancelEdit = true;
-                if (node == newNode)
-                    RemoveNew();
+                RemoveNew();
                 return;
             }
-            if (node != newNode)
-                return;     // renamed an existing table
             if (TableNodes().Count() >= Limits.TABLE_MAX_COMBINATIONS)
             {
                 e.CancelEdit = true;
