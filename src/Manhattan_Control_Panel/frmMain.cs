@@ -1354,8 +1354,6 @@ namespace Manhattan_Control_Panel
                 GridCtrl.Grid g = (GridCtrl.Grid)node.Tag;
                 for (int j = 0; j < entry.Count; j++)
                     FacTableRowToGridRow(BytesToStruct<FacTableRow>(data, rowsStart + (entry.FirstRowIndex + j) * rowSize), g.AddRow());
-                g.AdjustScrollbars();
-                g.Invalidate();
             }
         }
 

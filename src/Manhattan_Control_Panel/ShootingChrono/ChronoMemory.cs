@@ -37,30 +37,23 @@ namespace ShootingChrono.Model
             };
         }
 
-        /// <summary>A serial exception (port gone, Mono read timeout) counts as no reply.</summary>
-        static RESPONSE Send(Cmd cmd, byte[] data, bool verbose = true)
-        {
-            try { return CommPort.Instance.SendAndReceive(cmd, data, verbose); }
-            catch (Exception) { return new RESPONSE(Ack.ACK_EMPTY); }
-        }
-
         /// <summary>Null unless the board answers ACK_READ_CHRONO_MEM.</summary>
         public static ChronoMemory Read()
         {
-            RESPONSE r = Send(Cmd.CMD_READ_CHRONO_MEM, new byte[0]);
+            RESPONSE r = CommPort.Instance.SendAndReceive(Cmd.CMD_READ_CHRONO_MEM, new byte[0]);
             return r.ack == Ack.ACK_READ_CHRONO_MEM ? FromBytes(r.data) : null;
         }
 
         public bool Write()
         {
-            RESPONSE r = Send(Cmd.CMD_WRITE_CHRONO_MEM, ToBytes());
+            RESPONSE r = CommPort.Instance.SendAndReceive(Cmd.CMD_WRITE_CHRONO_MEM, ToBytes());
             return r.ack == Ack.ACK_WRITE_CHRONO_MEM;
         }
 
         /// <summary>Quiet poll: last shot's velocity (0 = none yet), null without a reply.</summary>
         public static ushort? PollVelocity()
         {
-            RESPONSE r = Send(Cmd.CMD_POLL_CHRONO_COMP, new byte[0], false);
+            RESPONSE r = CommPort.Instance.SendAndReceive(Cmd.CMD_POLL_CHRONO_COMP, new byte[0], false);
             if (r.ack != Ack.ACK_POLL_CHRONO_COMP || r.data.Length < 2)
                 return null;
             return BitConverter.ToUInt16(r.data, 0);
