@@ -578,6 +578,12 @@ namespace GridCtrl
             return base.IsInputKey(keyData);
         }
 
+        // Every typed character is the grid's own, so Mono's menu doesn't take a letter as its mnemonic.
+        protected override bool IsInputChar(char charCode)
+        {
+            return true;
+        }
+
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);

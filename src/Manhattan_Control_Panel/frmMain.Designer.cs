@@ -1101,7 +1101,7 @@ namespace Manhattan_Control_Panel
             this.nudAVTVoltageComp.Size = new System.Drawing.Size(120, 20);
             this.nudAVTVoltageComp.Minimum = new decimal(-1);
             this.nudAVTVoltageComp.Maximum = new decimal(1);
-            this.nudAVTVoltageComp.Increment = 0.5M;
+            this.nudAVTVoltageComp.Increment = 0.1M;
             this.nudAVTVoltageComp.DecimalPlaces = 1;
             this.nudAVTVoltageComp.ContextMenuStrip = this.ctxTestCompensation;
             this.nudAVTVoltageComp.Name = "nudAVTVoltageComp";
@@ -1208,6 +1208,7 @@ namespace Manhattan_Control_Panel
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Control Panel";
             this.Load += new System.EventHandler(this.frmMain_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
             this.tpSystemSettings.ResumeLayout(false);

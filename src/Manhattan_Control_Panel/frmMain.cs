@@ -60,6 +60,14 @@ namespace Manhattan_Control_Panel
                 OpenPort(Settings.Default.CommPort);
         }
 
+        /// <summary>
+        /// Closing the port stops its reader thread, which would otherwise keep the process alive.
+        /// </summary>
+        private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            com.Close();
+        }
+
         // ==================== Port, status LED and log ====================
 
         private void _tsmiPort_DropDownOpening(object sender, EventArgs e)
@@ -991,6 +999,7 @@ namespace Manhattan_Control_Panel
             Control parentControl = ((ContextMenuStrip)sender).SourceControl;
             // When a control is disabled the right-click lands on its picture, so the picture is
             // mapped back to its control here.
+            // Under Mono an enabled input's source is its inner spin or text control.
             if (parentControl == imgMctPressComp)
                 nud = nudMctPressComp;
             else if (parentControl == imgAvtPulseComp)
@@ -998,7 +1007,7 @@ namespace Manhattan_Control_Panel
             else if (parentControl == imgAVTVoltageComp)
                 nud = nudAVTVoltageComp;
             else
-                nud = (NumericUpDown)parentControl;
+                nud = parentControl as NumericUpDown ?? (NumericUpDown)parentControl.Parent;
             ((ContextMenuStrip)sender).Tag = nud;
             disableToolStripMenuItem.Visible = nud.Enabled;
             enableToolStripMenuItem.Visible = !nud.Enabled;

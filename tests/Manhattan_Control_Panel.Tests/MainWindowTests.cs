@@ -40,6 +40,8 @@ namespace Manhattan_Control_Panel.Tests
                 {
                     board.Signal("CONT");
                 }
+                w.Click("exitToolStripMenuItem_Click");
+                Assert.False(CommPort.Instance.IsOpen);
             }
         }
     
@@ -240,6 +242,65 @@ namespace Manhattan_Control_Panel.Tests
                 Assert.True(w.Get<PictureBox>("imgAvtPulseComp").Visible);
                 Assert.Equal(75.3M, w.Get<NumericUpDownEx>("nudTestCapacitorVoltage").Value);
                 Assert.Equal(1.25M, w.Get<NumericUpDownEx>("nudTestSlope").Value);
+            }
+        }
+
+        static Control FocusedIn(Control c)
+        {
+            return c.Focused ? c : c.Controls.Cast<Control>().Select(FocusedIn).FirstOrDefault(x => x != null);
+        }
+
+        static void Type(Form form, string text)
+        {
+            foreach (char c in text)
+                Send(FocusedIn(form), 0x102, c);
+        }
+
+        /// <summary>
+        /// Hands a message to the control as the message loop does: its pre-processing (menu
+        /// mnemonics) first, then the control itself.
+        /// </summary>
+        static void Send(Control target, int msg, int wParam, int lParam = 0)
+        {
+            Message m = Message.Create(target.Handle, msg, (System.IntPtr)wParam, (System.IntPtr)lParam);
+            if (!target.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(target, new object[] { m });
+            Window.Pump(50);
+        }
+
+        [Fact]
+        public void TypingInGridsAndCompensationInputsAndItsMenu()
+        {
+            using (Window w = new Window())
+            {
+                w.Get<TabControl>("tabControl").SelectedTab = w.Get<TabPage>("tpUserTable");
+                Grid g = w.Get<Grid>("gvUserTable");
+                AddUser(g, "", 2000);
+                g.SelectCell(1, 0);
+                w.Form.Activate();
+                g.Focus();
+                Type(w.Form, "CACH");
+                g.Focus();
+                Assert.Equal("CACH", g.Rows[1][0]);
+                Assert.False(w.Get<ToolStripMenuItem>("chronographToolStripMenuItem").DropDown.Visible);
+                w.Get<TabControl>("tabControl").SelectedTab = w.Get<TabPage>("_tpFactoryTest");
+                NumericUpDownEx voltage = w.Get<NumericUpDownEx>("nudAVTVoltageComp");
+                ContextMenuStrip menu = w.Get<ContextMenuStrip>("ctxTestCompensation");
+                w.Click("enableAllCompenationValuesToolStripMenuItem_Click");
+                Control spinner = voltage.Controls.Cast<Control>().First(c => !(c is TextBox));
+                Send(spinner, 0x7B, (int)spinner.Handle, -1);
+                Assert.Same(voltage, menu.Tag);
+                menu.Close();
+                foreach (var typed in new[] { new[] { "0.7", "1.0" }, new[] { "-0.2", "-0.5" } })
+                {
+                    voltage.Focus();
+                    Window.Pump();
+                    Type(w.Form, typed[0]);
+                    w.Get<NumericUpDownEx>("nudMctPressComp").Focus();
+                    Assert.Equal(typed[1], voltage.Value.ToString("0.0"));
+                }
+                w.Click("disableToolStripMenuItem_Click");
+                Assert.False(voltage.Enabled);
             }
         }
 
