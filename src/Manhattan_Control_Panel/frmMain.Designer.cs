@@ -347,6 +347,7 @@ namespace Manhattan_Control_Panel
             // 
             this.tscbFacTableRowCount.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.tscbFacTableRowCount.Name = "tscbFacTableRowCount";
+            this.tscbFacTableRowCount.SelectedIndexChanged += new System.EventHandler(this.tscbFacTableRowCount_SelectedIndexChanged);
             // 
             // ctxPowerTable
             // 

@@ -38,7 +38,7 @@ namespace Manhattan_Control_Panel
             cbCaliber.SelectedIndex = 0;
             cbBarrel.Items.AddRange(Limits.BARREL_STRINGS.Take(Limits.NUMBER_OF_BARREL_LENGTHS).ToArray());
             cbBarrel.SelectedIndex = 0;
-            for (int i = 1; i <= Limits.FAC_TABLE_MAX_ROWS; i++)
+            for (int i = 1; i < Limits.FAC_TABLE_MAX_ROWS; i++)
                 tscbFacTableRowCount.Items.Add(i.ToString());
             for (int i = 1; i < Limits.SUB12_TABLE_MAX_ROWS; i++)
                 tscbPowerTableRowCount.Items.Add(i.ToString());
@@ -260,6 +260,11 @@ namespace Manhattan_Control_Panel
             g.CancelEditing();
         }
 
+        private void tscbFacTableRowCount_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            ctxFacTable.Close();
+        }
+
         private void tscbUserTableRowCount_SelectedIndexChanged(object sender, EventArgs e)
         {
             ctxUserTable.Close();
@@ -476,7 +481,7 @@ namespace Manhattan_Control_Panel
             {
                 if (File.Exists(startPath) || Directory.Exists(Path.GetDirectoryName(startPath)))
                 {
-                    daveFileDialog1.InitialDirectory = Path.GetFullPath(startPath);
+                    daveFileDialog1.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(startPath));
                     daveFileDialog1.RestoreDirectory = true;
                 }
             }
@@ -560,7 +565,7 @@ namespace Manhattan_Control_Panel
             {
                 if (File.Exists(startPath) || Directory.Exists(Path.GetDirectoryName(startPath)))
                 {
-                    daveFileDialog1.InitialDirectory = Path.GetFullPath(startPath);
+                    daveFileDialog1.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(startPath));
                     daveFileDialog1.RestoreDirectory = true;
                 }
             }

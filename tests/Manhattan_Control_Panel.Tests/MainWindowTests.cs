@@ -154,11 +154,20 @@ namespace Manhattan_Control_Panel.Tests
                 Assert.Equal(new double[] { 401, 400, 402, 400 }, Rows(g).Select(r => r[0]));
                 w.Click("FacDeleteCurrentRowToolStripMenuItem_Click");
                 Assert.Equal(4, g.Rows.Count);
-                w.Call("ctxFacTable_Opening", null, new System.ComponentModel.CancelEventArgs());
-                w.Get<ToolStripComboBox>("tscbFacTableRowCount").SelectedIndex = 4;
-                w.Click("FacSetRowCountToolStripMenuItem_Click");
-                w.Call("ctxFacTable_Closed", null, null);
-                Assert.Equal(6, g.Rows.Count);
+                // Choosing a count closes the menu, which applies it; the longest count offered is
+                // the longest table that inserting allows.
+                ToolStripComboBox count = w.Get<ToolStripComboBox>("tscbFacTableRowCount");
+                foreach (int index in new[] { 4, count.Items.Count - 2 })
+                {
+                    w.Get<ContextMenuStrip>("ctxFacTable").Show(g, System.Drawing.Point.Empty);
+                    w.Click("FacSetRowCountToolStripMenuItem_Click");
+                    count.SelectedIndex = index;
+                    Window.Pump();
+                    Assert.Equal(index + 2, g.Rows.Count);
+                }
+                Assert.Empty(Window.Dismissing(() => w.Click("FacInsertOneRowAfterToolStripMenuItem_Click")));
+                Assert.Contains("full", Window.Dismissing(() => w.Click("FacInsertOneRowAfterToolStripMenuItem_Click")).Single());
+                Assert.Equal(count.Items.Count + 1, g.Rows.Count);
                 w.Call("treeView_DeleteTable", g, System.EventArgs.Empty);
                 Assert.Empty(w.Get<Panel>("tablePanel").Controls);
             }
@@ -309,7 +318,7 @@ namespace Manhattan_Control_Panel.Tests
         {
             using (Window w = new Window())
             {
-                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "config-test.dcf2");
+                string file = System.IO.Path.Combine(System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "config-test")).FullName, "config-test.dcf2");
                 System.IO.File.Delete(file);
                 FacTableTreeView tree = w.Get<FacTableTreeView>("tvFactoryTables");
                 SetSettings(w, 6, 3, 3, 1100);
@@ -323,7 +332,8 @@ namespace Manhattan_Control_Panel.Tests
                 tree.ClearTables();
                 w.Get<Grid>("gvSub12Table").Rows.RemoveAt(1);
                 w.Get<Grid>("gvUserTable").Rows.RemoveAt(1);
-                Assert.Empty(Window.Dismissing(() => w.Click("loadConfigurationFileToolStripMenuItem_Click"), file));
+                // The dialog opens in the last file's folder (not Mono's last folder), where the bare name is found.
+                Assert.Empty(Window.Dismissing(() => w.Click("loadConfigurationFileToolStripMenuItem_Click"), System.IO.Path.GetFileName(file)));
                 Assert.Equal(6, w.Get<ComboBox>("cbBacklightTimeout").SelectedIndex);
                 Assert.Equal(3, w.Get<ComboBox>("cbPowerOffTimeout").SelectedIndex);
                 Assert.Equal(1100, w.Get<NumericUpDownEx>("nudTargetFPS").Value);
