@@ -56,7 +56,7 @@ namespace Manhattan_Control_Panel {
         public static List<FLASH_PAGE> QSPI = new List<FLASH_PAGE>();
         public static List<FLASH_PAGE> EEPROM = new List<FLASH_PAGE>();
         static string end_message = "";
-        static char[] versionBuffer = new char[16];
+        static char[] versionBuffer = new char[VERSION_INFO_ADDR_END - VERSION_INFO_ADDR_START];
         static string versionString = "";
 
         private HEX() {
@@ -127,13 +127,13 @@ namespace Manhattan_Control_Panel {
 
             // VERSION memory
             if (addr >= VERSION_INFO_ADDR_START && addr < VERSION_INFO_ADDR_END) {
-                // Offset into the version area. A zero byte ends the string at that offset.
+                // Offset into the version area. The first zero byte ends the string at that offset.
                 int i = (int)addr - 0x01000000;
 
                 if (b > 0) {
                     versionBuffer[i] = (char)b;
                 }
-                else {
+                else if (versionString == "") {
                     versionString = new string(versionBuffer).Substring(0, i);
                 }
 

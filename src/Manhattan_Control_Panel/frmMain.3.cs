@@ -62,7 +62,7 @@ namespace Manhattan_Control_Panel
 		{
 			if (!e.Item.Name.StartsWith("_"))
 			{
-				base.OnRenderMenuItemBackground(e);
+				base.OnRenderButtonBackground(e);
 			}
 		}
 	}

@@ -718,6 +718,9 @@ namespace Manhattan_Control_Panel
                 Control found = FindButtonAndClick(c, text, excludeTestButton);
                 if (found != null)
                 {
+                    // Only the level that holds the button clicks it; the levels above hand it on.
+                    if (found != c)
+                        return found;
                     // With excludeTestButton set, finding a factory-test Read or Write button ends
                     // the search for that page with no click.
                     if (excludeTestButton)

@@ -128,11 +128,11 @@ namespace Manhattan_Control_Panel
                             ack = TrySendAndReceive(Cmd.CMD_FW_MODEL_CONTROL_READ);
 
                             if (ack.ack == Ack.ACK_FW_MODEL_CONTROL_READ && ack.data.Length == 2)
-                            {
                                 Gauge = BitConverter.ToUInt16(ack.data, 0);
+                            {
                                 // A known model code requires the file's VersionInfo to carry the
-                                // matching prefix. An unknown code falls back to the prefix of the
-                                // firmware now running.
+                                // matching prefix. An unknown code, or none read (Gauge 0), falls
+                                // back to the prefix of the firmware now running.
                                 if (Gauge == 4012)
                                 {
                                     if(!HEX.VersionInfo.StartsWith("AVT"))

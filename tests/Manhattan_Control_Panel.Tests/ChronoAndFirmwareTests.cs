@@ -110,6 +110,10 @@ namespace Manhattan_Control_Panel.Tests
                 Assert.Equal("AVT_v1.28", Encoding.ASCII.GetString(CommPort.Instance.SendAndReceive(Cmd.CMD_VERSION).data));
                 File.WriteAllText(HexFile("AVT_v1.29"), ":0400000A01020304E0\r\n:00000001FF");
                 Assert.Contains("Checksum", Assert.ThrowsAny<Exception>(() => HEX.Load(Path.Combine(Path.GetTempPath(), "update-test.hex"))).Message);
+                // A version record longer than 16 characters, padded with zeros.
+                File.WriteAllLines(HexFile("AVT_v1.29"), new[] { Record(4, 0, new byte[] { 0x01, 0x00 }), Record(0, 0, Encoding.ASCII.GetBytes("AVT_v1.30 build 7").Concat(new byte[15]).ToArray()), ":00000001FF" });
+                HEX.Load(Path.Combine(Path.GetTempPath(), "update-test.hex"));
+                Assert.Equal("AVT_v1.30 build 7", HEX.VersionInfo);
             }
             finally
             {

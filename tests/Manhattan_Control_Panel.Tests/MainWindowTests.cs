@@ -109,6 +109,15 @@ namespace Manhattan_Control_Panel.Tests
                 Assert.Equal(900, w.Get<NumericUpDownEx>("nudTestFPS").Value);
                 w.Click("btnReadTest_Click");
                 Assert.Equal(700, w.Get<NumericUpDownEx>("nudTestFPS").Value);
+
+                // A button inside a panel is clicked once, not once per level above it.
+                Panel panel = new Panel();
+                panel.Controls.Add(w.Get<Button>("btnReadSystemSettings"));
+                w.Get<TabPage>("tpSystemSettings").Controls.Add(panel);
+                w.Get<TabControl>("tabControl").SelectedTab = w.Get<TabPage>("tpSystemSettings");
+                int reads = w.Log.Count(l => l == "System settings read succeeded");
+                w.Click("receiveCurrentTabFromDeviceToolStripMenuItem_Click");
+                Assert.Equal(reads + 1, w.Log.Count(l => l == "System settings read succeeded"));
             }
         }
 
