@@ -19,12 +19,17 @@ namespace Manhattan_Control_Panel {
         public static byte[] Encode(int code, byte[] data) {
             var f = new List<byte> { START_BYTE, (byte)data.Length, (byte)(data.Length >> 8), (byte)code };
             f.AddRange(data);
+            f.Add((byte)-Sum(f));
+            return f.ToArray();
+        }
+
+        /// <summary>Sum of the bytes after the start byte, modulo 256.</summary>
+        static byte Sum(List<byte> f) {
             byte sum = 0;
             for (int i = 1; i < f.Count; i++) {
                 sum += f[i];
             }
-            f.Add((byte)-sum);
-            return f.ToArray();
+            return sum;
         }
 
         /// <summary>
@@ -39,11 +44,7 @@ namespace Manhattan_Control_Panel {
             if (frame.Count < 4 || frame.Count < 5 + (frame[1] | frame[2] << 8)) {
                 return null;
             }
-            byte sum = 0;
-            for (int i = 1; i < frame.Count; i++) {
-                sum += frame[i];
-            }
-            var result = sum == 0 ? frame.GetRange(3, frame.Count - 4).ToArray() : null;
+            var result = Sum(frame) == 0 ? frame.GetRange(3, frame.Count - 4).ToArray() : null;
             frame.Clear();
             return result;
         }
