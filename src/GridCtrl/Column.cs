@@ -53,7 +53,7 @@ namespace GridCtrl
         /// <summary>
         /// Text columns leave Minimum, Maximum and Increment at zero.
         /// </summary>
-        public Column(Grid parentGrid, int width, int maxLenght, bool ufs)
+        public Column(Grid parentGrid, int width, int maxLength, bool ufs)
         {
             if (ufs)
             {
@@ -65,7 +65,7 @@ namespace GridCtrl
             }
             grid = parentGrid;
             Size = width;
-            MaxLength = maxLenght;
+            MaxLength = maxLength;
         }
 
         /// <summary>

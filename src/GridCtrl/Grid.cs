@@ -103,7 +103,7 @@ namespace GridCtrl
             return row;
         }
 
-        public void InserRow(int index)
+        public void InsertRow(int index)
         {
             index = Math.Max(1, Math.Min(index, Rows.Count));
             Rows.Insert(index, NewRow());

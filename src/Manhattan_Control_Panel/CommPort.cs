@@ -84,10 +84,10 @@ namespace Manhattan_Control_Panel {
 
     private void EndAsyncEvent(IAsyncResult iar) {
         var ar = (System.Runtime.Remoting.Messaging.AsyncResult)iar;
-        var invkList = (DataReceivedEventHandler)ar.AsyncDelegate;
+        var handler = (DataReceivedEventHandler)ar.AsyncDelegate;
         // A handler's exception is swallowed here so it cannot surface on a pool thread.
         try {
-            invkList.EndInvoke(iar);
+            handler.EndInvoke(iar);
         } catch {
         }
     }

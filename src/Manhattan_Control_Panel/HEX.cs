@@ -165,19 +165,19 @@ namespace Manhattan_Control_Panel {
                 throw new Exception("Cannot open file \"" + fname + "\"");
             }
 
-            foreach (var l1 in File.ReadAllLines(fname)) {
-                var l2 = l1.Trim().ToUpper();
+            foreach (var line in File.ReadAllLines(fname)) {
+                var record = line.Trim().ToUpper();
 
-                if (!l2.StartsWith(":")) {
-                    throw new Exception("The file \"" + Path.GetFileName(fname) + "\" is an unknown format and cannot be opened (" + l1 + ").");
+                if (!record.StartsWith(":")) {
+                    throw new Exception("The file \"" + Path.GetFileName(fname) + "\" is an unknown format and cannot be opened (" + line + ").");
                 }
 
                 // The line still has its leading ':', so an odd length yields exactly one byte per
                 // hex pair.
-                var buffer = new byte[l2.Length / 2];
+                var buffer = new byte[record.Length / 2];
 
                 for (int i = 0; i < buffer.Length; i++) {
-                    buffer[i] = Convert.ToByte(l2.Substring(1 + i * 2, 2), 16);
+                    buffer[i] = Convert.ToByte(record.Substring(1 + i * 2, 2), 16);
                 }
 
                 var length = buffer[0];
@@ -195,7 +195,7 @@ namespace Manhattan_Control_Panel {
                 }
 
                 if (checksum != 0) {
-                    throw new Exception("Checksum error in file \"" + Path.GetFileName(fname) + "\" (" + l1 + ").");
+                    throw new Exception("Checksum error in file \"" + Path.GetFileName(fname) + "\" (" + line + ").");
                 }
 
                 switch (type) {
@@ -221,10 +221,10 @@ namespace Manhattan_Control_Panel {
                         return;
 
                     case 0x02: //Extended Segment Address
-                        throw new Exception("Extended Segment Address field (" + l1 + ") not supported in file \"" + Path.GetFileName(fname) + "\"");
+                        throw new Exception("Extended Segment Address field (" + line + ") not supported in file \"" + Path.GetFileName(fname) + "\"");
 
                     case 0x03: //Start Segment Address
-                        throw new Exception("Start Segment Address field (" + l1 + ") not supported in file \"" + Path.GetFileName(fname) + "\"");
+                        throw new Exception("Start Segment Address field (" + line + ") not supported in file \"" + Path.GetFileName(fname) + "\"");
 
                     case 0x04: //Extended Linear Address
                         // Two data bytes become the upper 16 address bits. Example: 0x08 0x00

@@ -4,12 +4,12 @@ internal class Module
     {
         // Each watcher starts a partner thread that watches it back, so stopping either thread
         // ends the process through the IsAlive check.
-        System.Threading.Thread thread2 = thread as System.Threading.Thread;
-        if (thread2 == null)
+        System.Threading.Thread partner = thread as System.Threading.Thread;
+        if (partner == null)
         {
-            thread2 = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(WatchForDebugger));
-            thread2.IsBackground = true;
-            thread2.Start(System.Threading.Thread.CurrentThread);
+            partner = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(WatchForDebugger));
+            partner.IsBackground = true;
+            partner.Start(System.Threading.Thread.CurrentThread);
             System.Threading.Thread.Sleep(500);
         }
         while (true)
@@ -18,7 +18,7 @@ internal class Module
             {
                 System.Environment.FailFast(null);
             }
-            if (!thread2.IsAlive)
+            if (!partner.IsAlive)
             {
                 System.Environment.FailFast(null);
             }

@@ -58,7 +58,7 @@ namespace Manhattan_Control_Panel
             this.disableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.resetAllToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.enableAllCompenationValuesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.enableAllCompensationValuesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.disableAllCompensationValuesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tabControl = new System.Windows.Forms.TabControl();
             this.tpSystemSettings = new System.Windows.Forms.TabPage();
@@ -443,7 +443,7 @@ namespace Manhattan_Control_Panel
             this.disableToolStripMenuItem,
             this.toolStripSeparator4,
             this.resetAllToolStripMenuItem,
-            this.enableAllCompenationValuesToolStripMenuItem,
+            this.enableAllCompensationValuesToolStripMenuItem,
             this.disableAllCompensationValuesToolStripMenuItem});
             this.ctxTestCompensation.Name = "ctxTestCompensation";
             this.ctxTestCompensation.Opening += new System.ComponentModel.CancelEventHandler(this.ctxTestCompensation_Opening);
@@ -476,11 +476,11 @@ namespace Manhattan_Control_Panel
             this.resetAllToolStripMenuItem.Text = "Reset all";
             this.resetAllToolStripMenuItem.Click += new System.EventHandler(this.resetAllToolStripMenuItem_Click);
             // 
-            // enableAllCompenationValuesToolStripMenuItem
+            // enableAllCompensationValuesToolStripMenuItem
             // 
-            this.enableAllCompenationValuesToolStripMenuItem.Name = "enableAllCompenationValuesToolStripMenuItem";
-            this.enableAllCompenationValuesToolStripMenuItem.Text = "Enable all compensation values";
-            this.enableAllCompenationValuesToolStripMenuItem.Click += new System.EventHandler(this.enableAllCompenationValuesToolStripMenuItem_Click);
+            this.enableAllCompensationValuesToolStripMenuItem.Name = "enableAllCompensationValuesToolStripMenuItem";
+            this.enableAllCompensationValuesToolStripMenuItem.Text = "Enable all compensation values";
+            this.enableAllCompensationValuesToolStripMenuItem.Click += new System.EventHandler(this.enableAllCompensationValuesToolStripMenuItem_Click);
             // 
             // disableAllCompensationValuesToolStripMenuItem
             // 
@@ -1280,7 +1280,7 @@ namespace Manhattan_Control_Panel
         private System.Windows.Forms.ToolStripMenuItem disableToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
         private System.Windows.Forms.ToolStripMenuItem resetAllToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem enableAllCompenationValuesToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem enableAllCompensationValuesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem disableAllCompensationValuesToolStripMenuItem;
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage tpSystemSettings;

@@ -234,7 +234,7 @@ namespace Manhattan_Control_Panel
                 return;
             }
             int RowIndex = g.RowIndex(g.SelectedCell);
-            g.InserRow(RowIndex);
+            g.InsertRow(RowIndex);
             g.CancelEditing();
         }
 
@@ -247,7 +247,7 @@ namespace Manhattan_Control_Panel
                 return;
             }
             int RowIndex = g.RowIndex(g.SelectedCell);
-            g.InserRow(RowIndex + 1);
+            g.InsertRow(RowIndex + 1);
             g.CancelEditing();
         }
 
@@ -280,7 +280,7 @@ namespace Manhattan_Control_Panel
                 return;
             }
             int RowIndex = gvUserTable.RowIndex(gvUserTable.SelectedCell);
-            gvUserTable.InserRow(RowIndex);
+            gvUserTable.InsertRow(RowIndex);
             gvUserTable.CancelEditing();
         }
 
@@ -292,7 +292,7 @@ namespace Manhattan_Control_Panel
                 return;
             }
             int RowIndex = gvUserTable.RowIndex(gvUserTable.SelectedCell);
-            gvUserTable.InserRow(RowIndex + 1);
+            gvUserTable.InsertRow(RowIndex + 1);
             gvUserTable.CancelEditing();
         }
 
@@ -372,7 +372,7 @@ namespace Manhattan_Control_Panel
                 return;
             }
             int RowIndex = g.RowIndex(g.SelectedCell);
-            g.InserRow(RowIndex);
+            g.InsertRow(RowIndex);
             g.CancelEditing();
         }
 
@@ -385,7 +385,7 @@ namespace Manhattan_Control_Panel
                 return;
             }
             int RowIndex = g.RowIndex(g.SelectedCell);
-            g.InserRow(RowIndex + 1);
+            g.InsertRow(RowIndex + 1);
             g.CancelEditing();
         }
 
@@ -464,16 +464,16 @@ namespace Manhattan_Control_Panel
 
         private void saveConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog daveFileDialog1 = new SaveFileDialog();
+            SaveFileDialog fileDialog = new SaveFileDialog();
 
             // Hardware type picks the file format: 162 writes V3 (.dcf3), 161 writes V2 (.dcf2),
             // anything else V1 (.xml). The load path checks the same mapping.
             if (model.hardwareType == 162)
-                daveFileDialog1.Filter = "Ixtara configuration file v3(*.dcf3)|*.dcf3";
+                fileDialog.Filter = "Ixtara configuration file v3(*.dcf3)|*.dcf3";
             else if (model.hardwareType == 161)
-                daveFileDialog1.Filter = "Ixtara configuration file v2(*.dcf2)|*.dcf2";
+                fileDialog.Filter = "Ixtara configuration file v2(*.dcf2)|*.dcf2";
             else
-                daveFileDialog1.Filter = "Ixtara configuration file v1 (*.xml)|*.xml";
+                fileDialog.Filter = "Ixtara configuration file v1 (*.xml)|*.xml";
 
             string startPath = Settings.Default.LastConfigFile;
             // A missing or malformed last path only means the dialog opens at its default folder.
@@ -481,26 +481,26 @@ namespace Manhattan_Control_Panel
             {
                 if (File.Exists(startPath) || Directory.Exists(Path.GetDirectoryName(startPath)))
                 {
-                    daveFileDialog1.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(startPath));
-                    daveFileDialog1.RestoreDirectory = true;
+                    fileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(startPath));
+                    fileDialog.RestoreDirectory = true;
                 }
             }
             catch
             {
             }
-            daveFileDialog1.CheckPathExists = true;
-            daveFileDialog1.CheckFileExists = false;
-            daveFileDialog1.OverwritePrompt = true;
-            daveFileDialog1.AddExtension = true;
-            if (daveFileDialog1.ShowDialog() != DialogResult.OK)
+            fileDialog.CheckPathExists = true;
+            fileDialog.CheckFileExists = false;
+            fileDialog.OverwritePrompt = true;
+            fileDialog.AddExtension = true;
+            if (fileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            Settings.Default.LastConfigFile = daveFileDialog1.FileName;
+            Settings.Default.LastConfigFile = fileDialog.FileName;
             Settings.Default.Save();
             try
             {
                 // Each block is stored as base64 text in its own element; the loader dispatches on
                 // these element names, so renaming one breaks loading of existing files.
-                using (XmlWriter xmlWriter = XmlWriter.Create(daveFileDialog1.FileName))
+                using (XmlWriter xmlWriter = XmlWriter.Create(fileDialog.FileName))
                 {
                     xmlWriter.WriteStartDocument();
                     xmlWriter.WriteStartElement("Ixtara");
@@ -547,14 +547,14 @@ namespace Manhattan_Control_Panel
 
         private void loadConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OpenFileDialog daveFileDialog1 = new OpenFileDialog();
+            OpenFileDialog fileDialog = new OpenFileDialog();
             if (model.hardwareType == 162)
-                daveFileDialog1.Filter = "Ixtara configuration file v3(*.dcf3)|*.dcf3";
+                fileDialog.Filter = "Ixtara configuration file v3(*.dcf3)|*.dcf3";
             else if (model.hardwareType == 161)
-                daveFileDialog1.Filter = "Ixtara configuration file v2(*.dcf2)|*.dcf2";
+                fileDialog.Filter = "Ixtara configuration file v2(*.dcf2)|*.dcf2";
             else
-                daveFileDialog1.Filter = "Ixtara configuration file v1 (*.xml)|*.xml";
-            daveFileDialog1.Title = "Load configuration file";
+                fileDialog.Filter = "Ixtara configuration file v1 (*.xml)|*.xml";
+            fileDialog.Title = "Load configuration file";
             // Caliber limits come from the device first; the load is abandoned if they cannot be
             // read, because the user table is checked against them.
             int minCaliber, maxCaliber;
@@ -565,26 +565,26 @@ namespace Manhattan_Control_Panel
             {
                 if (File.Exists(startPath) || Directory.Exists(Path.GetDirectoryName(startPath)))
                 {
-                    daveFileDialog1.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(startPath));
-                    daveFileDialog1.RestoreDirectory = true;
+                    fileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(startPath));
+                    fileDialog.RestoreDirectory = true;
                 }
             }
             catch
             {
             }
-            daveFileDialog1.CheckPathExists = true;
-            daveFileDialog1.CheckFileExists = true;
-            daveFileDialog1.AddExtension = true;
-            daveFileDialog1.Multiselect = false;
-            if (daveFileDialog1.ShowDialog() != DialogResult.OK)
+            fileDialog.CheckPathExists = true;
+            fileDialog.CheckFileExists = true;
+            fileDialog.AddExtension = true;
+            fileDialog.Multiselect = false;
+            if (fileDialog.ShowDialog() != DialogResult.OK)
                 return;
-            Settings.Default.LastConfigFile = daveFileDialog1.FileName;
+            Settings.Default.LastConfigFile = fileDialog.FileName;
             Settings.Default.Save();
             // A file without a HardwareVersion element counts as V1.
             string fileVersion = "V1";
             try
             {
-                using (XmlReader r = XmlReader.Create(daveFileDialog1.FileName))
+                using (XmlReader r = XmlReader.Create(fileDialog.FileName))
                 {
                     while (r.Read())
                     {
@@ -948,12 +948,12 @@ namespace Manhattan_Control_Panel
                 tablePanel.ResumeLayout();
             }
             TreeNode hitNode = (TreeNode)g.Tag;
-            string velocity = hitNode.Text;
+            string pelletWeight = hitNode.Text;
             // The grid's Tag is its tree node, three levels deep: caliber, then barrel, then
             // weight; the label text is built from those node names.
             string barrelLen = hitNode.Parent.Text.Replace("Barrel", "Barrel length:");
             string calib = hitNode.Parent.Parent.Text.Replace("Calib", "Caliber:");
-            lblFacTable.Text = "Factory table related to " + calib + " - " + barrelLen + " - Pellet weight: " + velocity;
+            lblFacTable.Text = "Factory table related to " + calib + " - " + barrelLen + " - Pellet weight: " + pelletWeight;
             btnWriteSingleFacTable.Enabled = true;
         }
 
@@ -1020,7 +1020,7 @@ namespace Manhattan_Control_Panel
             disableToolStripMenuItem.Visible = nud.Enabled;
             enableToolStripMenuItem.Visible = !nud.Enabled;
             disableAllCompensationValuesToolStripMenuItem.Visible = (nudMctPressComp.Enabled || nudAvtPulseComp.Enabled || nudAVTVoltageComp.Enabled);
-            enableAllCompenationValuesToolStripMenuItem.Visible = !(nudMctPressComp.Enabled && nudAvtPulseComp.Enabled && nudAVTVoltageComp.Enabled);
+            enableAllCompensationValuesToolStripMenuItem.Visible = !(nudMctPressComp.Enabled && nudAvtPulseComp.Enabled && nudAVTVoltageComp.Enabled);
         }
 
         private void resetToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1056,7 +1056,7 @@ namespace Manhattan_Control_Panel
             EnableDisableNUD(nudAvtPulseComp, false);
             EnableDisableNUD(nudAVTVoltageComp, false);
         }
-        private void enableAllCompenationValuesToolStripMenuItem_Click(object sender, EventArgs e)
+        private void enableAllCompensationValuesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             EnableDisableNUD(nudMctPressComp, true);
             EnableDisableNUD(nudAvtPulseComp, true);

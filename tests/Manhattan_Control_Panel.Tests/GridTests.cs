@@ -74,7 +74,7 @@ namespace Manhattan_Control_Panel.Tests
             Row b = g.AddRow();
             Assert.Equal(-1, g.RowIndex(g.SelectedCell));
 
-            g.InserRow(2);
+            g.InsertRow(2);
             Assert.Equal(4, g.Rows.Count);
             Assert.Same(a, g.Rows[1]);
             Assert.Same(b, g.Rows[3]);

@@ -235,7 +235,7 @@ namespace Manhattan_Control_Panel.Tests
                 w.Get<CheckBox>("cbTestEnable").Checked = true;
                 Assert.True(w.Get<NumericUpDownEx>("nudTestSlope").Enabled);
                 w.Get<CheckBox>("cbAVTEnabled").Checked = false;
-                w.Click("enableAllCompenationValuesToolStripMenuItem_Click");
+                w.Click("enableAllCompensationValuesToolStripMenuItem_Click");
                 mct.Value = -7;
                 pulse.Value = 120;
                 voltage.Value = 0.3M;
@@ -248,7 +248,7 @@ namespace Manhattan_Control_Panel.Tests
                 w.Get<CheckBox>("cbTestEnable").Checked = false;
                 Assert.False(w.Get<NumericUpDownEx>("nudWorkingPress").Enabled);
                 w.Get<CheckBox>("cbAVTEnabled").Checked = true;
-                w.Click("enableAllCompenationValuesToolStripMenuItem_Click");
+                w.Click("enableAllCompensationValuesToolStripMenuItem_Click");
                 w.Click("resetAllToolStripMenuItem_Click");
                 w.Get<NumericUpDownEx>("nudTestSlope").Value = 0;
                 w.Click("btnReadTest_Click");
@@ -304,7 +304,7 @@ namespace Manhattan_Control_Panel.Tests
                 w.Get<TabControl>("tabControl").SelectedTab = w.Get<TabPage>("_tpFactoryTest");
                 NumericUpDownEx voltage = w.Get<NumericUpDownEx>("nudAVTVoltageComp");
                 ContextMenuStrip menu = w.Get<ContextMenuStrip>("ctxTestCompensation");
-                w.Click("enableAllCompenationValuesToolStripMenuItem_Click");
+                w.Click("enableAllCompensationValuesToolStripMenuItem_Click");
                 Control spinner = voltage.Controls.Cast<Control>().First(c => !(c is TextBox));
                 Send(spinner, 0x7B, (int)spinner.Handle, -1);
                 Assert.Same(voltage, menu.Tag);
