@@ -128,7 +128,7 @@ namespace Manhattan_Control_Panel {
             // VERSION memory
             if (addr >= VERSION_INFO_ADDR_START && addr < VERSION_INFO_ADDR_END) {
                 // Offset into the version area. The first zero byte ends the string at that offset.
-                int i = (int)addr - 0x01000000;
+                int i = (int)(addr - VERSION_INFO_ADDR_START);
 
                 if (b > 0) {
                     versionBuffer[i] = (char)b;
@@ -183,7 +183,7 @@ namespace Manhattan_Control_Panel {
                 var length = buffer[0];
                 // Multiplying by 256 is the big-endian 16-bit address. Example: bytes 0x12 0x34
                 // give 0x1234.
-                var addr = (buffer[1] * QSPI_SECTOR_COUNT) + buffer[2];
+                var addr = (buffer[1] * 256u) + buffer[2];
                 var type = buffer[3];
 
                 //Calculate checksum

@@ -274,7 +274,7 @@ namespace Manhattan_Control_Panel
         {
             // The user table and UserCache share 66 slots; Rows.Count - 1 is the number of data
             // rows, so inserting stops once the two together reach 66.
-            if (gvUserTable.Rows.Count - 1 >= (66 - UserCache.Count))
+            if (gvUserTable.Rows.Count - 1 >= (Limits.USER_TABLE_MAX_ENTRIES - UserCache.Count))
             {
                 NoMoreRoomsMsg();
                 return;
@@ -286,7 +286,7 @@ namespace Manhattan_Control_Panel
 
         private void UserInsertOneRowAfterToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (gvUserTable.Rows.Count - 1 >= (66 - UserCache.Count))
+            if (gvUserTable.Rows.Count - 1 >= (Limits.USER_TABLE_MAX_ENTRIES - UserCache.Count))
             {
                 NoMoreRoomsMsg();
                 return;
@@ -327,7 +327,7 @@ namespace Manhattan_Control_Panel
                 {
                     // Growing stops at the shared 66-slot limit; the rows already added are kept
                     // and the flag is still cleared.
-                    if (gvUserTable.Rows.Count - 1 >= (66 - UserCache.Count))
+                    if (gvUserTable.Rows.Count - 1 >= (Limits.USER_TABLE_MAX_ENTRIES - UserCache.Count))
                     {
                         NoMoreRoomsMsg();
                         break;
@@ -366,7 +366,7 @@ namespace Manhattan_Control_Panel
         {
             GridCtrl.Grid g = gvSub12Table;
             // The power table holds at most 91 rows counting the extra row.
-            if (g.Rows.Count >= 91)
+            if (g.Rows.Count >= Limits.SUB12_TABLE_MAX_ROWS)
             {
                 NoMoreRoomsMsg();
                 return;
@@ -379,7 +379,7 @@ namespace Manhattan_Control_Panel
         private void PowerInsertOneRowAfterToolStripMenuItem_Click(object sender, EventArgs e)
         {
             GridCtrl.Grid g = gvSub12Table;
-            if (g.Rows.Count >= 91)
+            if (g.Rows.Count >= Limits.SUB12_TABLE_MAX_ROWS)
             {
                 NoMoreRoomsMsg();
                 return;

@@ -213,9 +213,9 @@ namespace Manhattan_Control_Panel
             // Each QSPI block counts as 4096 / 256 = 16 page writes, each FLASH block as 16384 /
             // 256 = 64, and each EEPROM entry as one. For example, 2 QSPI blocks, 3 EEPROM entries
             // and 1 FLASH block give 32 + 3 + 64 = 99 steps.
-            int stepsTotal = (int)(HEX.QSPI.Count * 4096 / 256);
+            int stepsTotal = (int)(HEX.QSPI.Count * HEX.QSPI_SECTOR_SIZE / 256);
             stepsTotal += HEX.EEPROM.Count;
-            stepsTotal += (int)(HEX.FLASH.Count * 16384 / 256);
+            stepsTotal += (int)(HEX.FLASH.Count * HEX.FLASH_SECTOR_SIZE / 256);
             double progress = 0;
 
             UpdateProgress("Reading data memory identity...", 0, enmProgressColor.Blue);
