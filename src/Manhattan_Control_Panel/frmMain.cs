@@ -593,38 +593,38 @@ namespace Manhattan_Control_Panel
                             // Blocks are applied as they are read, so a failure part way leaves
                             // earlier blocks already applied even though the error says the file
                             // was not loaded.
-                            switch (r.Name.ToString())
+                            switch (r.Name)
                             {
                                 case "Ixtara":
                                     break;
                                 case "HardwareVersion":
                                     // Moves onto the text node so Value holds the element content.
                                     r.Read();
-                                    fileVersion = r.Value.ToString();
+                                    fileVersion = r.Value;
                                     break;
                                 case "SystemSettings":
                                     r.Read();
-                                    byte[] systemSettings = Convert.FromBase64String(r.Value.ToString());
+                                    byte[] systemSettings = Convert.FromBase64String(r.Value);
                                     DeserializeSystemSettings(systemSettings);
                                     break;
                                 case "UserSettings":
                                     r.Read();
-                                    byte[] userSettings = Convert.FromBase64String(r.Value.ToString());
+                                    byte[] userSettings = Convert.FromBase64String(r.Value);
                                     DeserializeUserSettings(userSettings);
                                     break;
                                 case "FacTablesSettings":
                                     r.Read();
-                                    byte[] facTableSettings = Convert.FromBase64String(r.Value.ToString());
+                                    byte[] facTableSettings = Convert.FromBase64String(r.Value);
                                     FacTableDeserialize(facTableSettings, tvFactoryTables);
                                     break;
                                 case "Sub12TableSettings":
                                     r.Read();
-                                    byte[] sub12TableSettings = Convert.FromBase64String(r.Value.ToString());
+                                    byte[] sub12TableSettings = Convert.FromBase64String(r.Value);
                                     Sub12TableDeserialize(sub12TableSettings);
                                     break;
                                 case "UserTable":
                                     r.Read();
-                                    byte[] table = Convert.FromBase64String(r.Value.ToString());
+                                    byte[] table = Convert.FromBase64String(r.Value);
                                     UserTableDeserialize(table, minCaliber, maxCaliber);
                                     break;
                                 default:
@@ -1232,8 +1232,8 @@ namespace Manhattan_Control_Panel
 
         private void DeserializeUserSettings(byte[] data)
         {
-            cbCaliber.SelectedIndex = Math.Min((int)data[0], cbCaliber.Items.Count - 1);
-            cbBarrel.SelectedIndex = Math.Min((int)data[1], cbBarrel.Items.Count - 1);
+            cbCaliber.SelectedIndex = Math.Min(data[0], cbCaliber.Items.Count - 1);
+            cbBarrel.SelectedIndex = Math.Min(data[1], cbBarrel.Items.Count - 1);
             SetUShort(nudTargetFPS, data, 2, 1);
             SetUShort(nudPower, data, 4, 1);
             SetUShort(nudTargetPressure, data, 6, 1);

@@ -129,55 +129,53 @@ namespace Manhattan_Control_Panel
 
                             if (ack.ack == Ack.ACK_FW_MODEL_CONTROL_READ && ack.data.Length == 2)
                                 Gauge = BitConverter.ToUInt16(ack.data, 0);
+                            // A known model code requires the file's VersionInfo to carry the
+                            // matching prefix. An unknown code, or none read (Gauge 0), falls
+                            // back to the prefix of the firmware now running.
+                            if (Gauge == 4012)
                             {
-                                // A known model code requires the file's VersionInfo to carry the
-                                // matching prefix. An unknown code, or none read (Gauge 0), falls
-                                // back to the prefix of the firmware now running.
-                                if (Gauge == 4012)
-                                {
-                                    if(!HEX.VersionInfo.StartsWith("AVT"))
-                                    {
-                                        UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
-                                        return;
-                                    }
-                                }
-                                else if(Gauge == 2834)
-                                {
-                                    if (!HEX.VersionInfo.StartsWith("SUB"))
-                                    {
-                                        UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
-                                        return;
-                                    }
-                                }
-                                else if(Gauge == 1502)
-                                {
-                                    if (!HEX.VersionInfo.StartsWith("SMT"))
-                                    {
-                                        UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
-                                        return;
-                                    }
-                                }
-                                else if (Fversion.StartsWith("AVT"))
-                                {
-                                    if (!HEX.VersionInfo.StartsWith("AVT"))
-                                    {
-                                        UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
-                                        return;
-                                    }
-                                }
-                                else if (Fversion.StartsWith("SUB"))
-                                {
-                                    if (!HEX.VersionInfo.StartsWith("SUB"))
-                                    {
-                                        UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
-                                        return;
-                                    }
-                                }
-                                else if (Fversion.StartsWith("SMT") && !HEX.VersionInfo.StartsWith("SMT"))
+                                if(!HEX.VersionInfo.StartsWith("AVT"))
                                 {
                                     UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
                                     return;
                                 }
+                            }
+                            else if(Gauge == 2834)
+                            {
+                                if (!HEX.VersionInfo.StartsWith("SUB"))
+                                {
+                                    UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
+                                    return;
+                                }
+                            }
+                            else if(Gauge == 1502)
+                            {
+                                if (!HEX.VersionInfo.StartsWith("SMT"))
+                                {
+                                    UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
+                                    return;
+                                }
+                            }
+                            else if (Fversion.StartsWith("AVT"))
+                            {
+                                if (!HEX.VersionInfo.StartsWith("AVT"))
+                                {
+                                    UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
+                                    return;
+                                }
+                            }
+                            else if (Fversion.StartsWith("SUB"))
+                            {
+                                if (!HEX.VersionInfo.StartsWith("SUB"))
+                                {
+                                    UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
+                                    return;
+                                }
+                            }
+                            else if (Fversion.StartsWith("SMT") && !HEX.VersionInfo.StartsWith("SMT"))
+                            {
+                                UpdateProgress("Error! Firmware version mismatch.", 100, enmProgressColor.Red);
+                                return;
                             }
                         }
                         else if (Fversion.StartsWith("AVT"))
@@ -318,7 +316,7 @@ namespace Manhattan_Control_Panel
             {
                 UpdateProgress("Error! FLASH unlocking failed", 100, enmProgressColor.Red);
                 return;
-            };
+            }
 
             for (int i = 0; i < HEX.FLASH.Count; i++)
             {
@@ -358,7 +356,7 @@ namespace Manhattan_Control_Panel
             {
                 UpdateProgress("Error! FLASH locking failed", 100, enmProgressColor.Red);
                 return;
-            };
+            }
 
             Thread.Sleep(1000);
 
