@@ -850,8 +850,6 @@ namespace Manhattan_Control_Panel
                 enables |= 0x10;
             if (nudAVTVoltageComp.Enabled)
                 enables |= 0x20;
-            if (nudAVTVoltageComp.Enabled)
-                enables |= 0x20;
             if (nudChronoSimulation.Visible)
                 enables |= 0x40;
             l.Add(enables);
